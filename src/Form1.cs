@@ -6,6 +6,216 @@ namespace PSR_STD_GUI2
 
     public partial class Form1 : Form
     {
+        public delegate void delegate_pbEndSetButton();
+
+        private Setparam setparam = new Setparam();
+        private SerialComm serialComm;
+        private RadarProc radarProc;
+        private FftProcess fftProcess;
+        private Trim trim;
+        private BinBackup binBackup;
+        private FskSeamless fskSeamless;
+        private IfRaw ifRaw;
+        private MakeFskHistoryData makeFskHistoryData;
+
+        private FormCam formCam;
+        private FormPpi formPpi;
+        private FormLevelMeter formLevelMeter;
+        private FormRange formFskAngle;
+        private FormRange formFskRange;
+        private FormRange formFskLevel;
+        private FormSpeed formFskSpeed;
+        private Form3dHist form3dHist;
+        private Form3dHist form3dHistFskRange;
+        private Form3dHist form3dHistFskAngle;
+        private FormPrefJudgeOut formPrefJudgeOut;
+        private FormPrefJudge formPrefJudge;
+        private FormCsvConverter formCsvConverter;
+        private FormIf2CsvConverter formIf2CsvConverter;
+        private FormIf formIf;
+        private FormIf formIfFsk;
+        private Form3dHist formHist;
+        private FormHistLine formHistFskRange;
+        private FormHistLine formHistFskAngle;
+        private FormHistLine formHistFskSpeed;
+        private FormHistLine formHistFskLevel;
+        private FormHistLine formHistFmcwRange;
+        private FormHistLine formHistFmcwAngle;
+        private FormSpec formSpec;
+        private FormSpec formSpecDiff;
+        private FormSpec formMovDiff;
+        private FormSpec formSpecFsk;
+        private FormTarget formTarget;
+        private FormTarget formTargetFsk;
+        private FormTarget formInfo;
+        private FormRange formRange;
+        private FormRange formLevel;
+        private FormSlider formSlider;
+        private FormJudge formJudge;
+        private FormPrefComm formComm;
+        private FormPrefComm formCommFsk;
+        private FormPrefJudgeOut formPortOutGui;
+        private FormMaintenanceFsk formMaintenanceFsk;
+
+        private int[] radarVer = new int[3];
+        private System.Collections.Generic.List<ToolStripMenuItem> ifGain6911List;
+        private int gain6911Ofs;
+        private int mentIfGainSel;
+        private int ifgainsel;
+        private bool isIfDispEnable;
+        private bool is4PhaeSelEnable;
+        private bool isSweep4PhaseSel;
+        private bool isPllSelEnable;
+        private bool isMonopulse;
+        private int maxcount;
+        private string sCurrentDir;
+        private bool reqRawDataResize;
+        private bool is_rec_pause;
+        private bool loadEnd;
+        private DateTime fskEndTm;
+        // averaging counts offered to the radar (g command), indexed by setparam.radarAveNum
+        private object[] radarAveNumList = { 2, 4, 8, 16, 32, 64, 128, 256 };
+
+        public Form1()
+        {
+            InitializeComponent();
+            sCurrentDir = Application.StartupPath;
+        }
+
+        private string setparamFileName
+        {
+            get { return Path.Combine(Application.StartupPath, "setparam.xml"); }
+        }
+
+        /// <summary>
+        /// Reads setparam.xml when present, creates the shared objects and hands them to each
+        /// other, then reopens the windows that were open at the last exit.
+        /// </summary>
+        private void Form1_Load(object sender, EventArgs e)
+        {
+            if (File.Exists(setparamFileName))
+            {
+                try
+                {
+                    using (FileStream fs = new FileStream(setparamFileName, FileMode.Open, FileAccess.Read))
+                    {
+                        setparam = (Setparam)new System.Xml.Serialization.XmlSerializer(typeof(Setparam)).Deserialize(fs);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show("setparam.xml could not be read: " + ex.Message, "Error");
+                }
+            }
+            fftProcess = new FftProcess();
+            radarProc = new RadarProc();
+            radarProc.setSetParam = setparam;
+            radarProc.SetFftProcess = fftProcess;
+            serialComm = new SerialComm();
+            serialComm.setSetParam = setparam;
+            serialComm.SetRadarProc = radarProc;
+            serialComm.setVerDisp += new SerialComm.setVerDispHandler(SerialComm_setVerDisp);
+            serialComm.setDetect += new SerialComm.setDetectHandler(SerialComm_setDetect);
+            serialComm.saveMovie += new SerialComm.saveMovieHandler(SerialComm_saveMovie);
+            serialComm.setFft += new SerialComm.setFftHandler(SerialComm_setFft);
+            serialComm.reqPbEnd += new SerialComm.reqPbEndHandler(SerialComm_reqPbEnd);
+            serialComm.checkRawDataSize += new SerialComm.checkRawDataSizeHandler(SerialComm_checkRawDataSize);
+            trim = new Trim();
+            binBackup = new BinBackup();
+            makeFskHistoryData = new MakeFskHistoryData();
+            makeFskHistoryData.setSetParam = setparam;
+            makeFskHistoryData.setSerialComm = serialComm;
+            makeFskHistoryData.SetRadarProc = radarProc;
+            setRawDatasize();
+            setFft();
+            textBoxDataFileName.Text = setparam.sPbFileName;
+            checkBoxRangeMinus.Checked = setparam.isXMinus;
+            loadEnd = true;
+            openWindow();
+            timer1.Enabled = true;
+        }
+
+        /// <summary>
+        /// Records which windows are open and where, then saves setparam.xml.
+        /// </summary>
+        private void Form1_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            timer1.Enabled = false;
+            if (serialComm.Is_pb)
+            {
+                serialComm.endPbThread();
+            }
+            setparam.isFormSpecOpen = getFormPos(formSpec, ref setparam.formSpecX, ref setparam.formSpecY);
+            setparam.isFormSpecDiffOpen = getFormPos(formSpecDiff, ref setparam.formSpecDiffX, ref setparam.formSpecDiffY);
+            setparam.isFormMovDiffOpen = getFormPos(formMovDiff, ref setparam.formMovDiffX, ref setparam.formMovDiffY);
+            setparam.isFormSpecFskOpen = getFormPos(formSpecFsk, ref setparam.formSpecFskX, ref setparam.formSpecFskY);
+            setparam.isFormIfOpen = getFormPos(formIf, ref setparam.formIfX, ref setparam.formIfY);
+            setparam.isFormIfFskOpen = getFormPos(formIfFsk, ref setparam.formIfFskX, ref setparam.formIfFskY);
+            setparam.isFormCommOpen = getFormPos(formComm, ref setparam.formCommX, ref setparam.formCommY);
+            setparam.isFormCommFskOpen = getFormPos(formCommFsk, ref setparam.formCommFskX, ref setparam.formCommFskY);
+            setparam.isFormRangeOpen = getFormPos(formRange, ref setparam.formRangeX, ref setparam.formRangeY);
+            setparam.isFormLevelOpen = getFormPos(formLevel, ref setparam.formLevelX, ref setparam.formLevelY);
+            setparam.isFormTargetOpen = getFormPos(formTarget, ref setparam.formTargetX, ref setparam.formTargetY);
+            setparam.isFormTargetFskOpen = getFormPos(formTargetFsk, ref setparam.formTargetFskX, ref setparam.formTargetFskY);
+            setparam.isFormInfoOpen = getFormPos(formInfo, ref setparam.formInfoX, ref setparam.formInfoY);
+            setparam.isFormSliderOpen = getFormPos(formSlider, ref setparam.formSliderX, ref setparam.formSliderY);
+            setparam.isFormJudgeOpen = getFormPos(formJudge, ref setparam.formJudgeX, ref setparam.formJudgeY);
+            setparam.isFormLevelMeterOpen = getFormPos(formLevelMeter, ref setparam.formLevelMeterX, ref setparam.formLevelMeterY);
+            setparam.isFormCamOpen = getFormPos(formCam, ref setparam.formCamX, ref setparam.formCamY);
+            setparam.isFormPpiOpen = getFormPos(formPpi, ref setparam.formPpiX, ref setparam.formPpiY);
+            setparam.isFormFskAngleOpen = getFormPos(formFskAngle, ref setparam.formFskAngleX, ref setparam.formFskAngleY);
+            setparam.isFormFskRangeOpen = getFormPos(formFskRange, ref setparam.formFskRangeX, ref setparam.formFskRangeY);
+            setparam.isFormFskLevelOpen = getFormPos(formFskLevel, ref setparam.formFskLevelX, ref setparam.formFskLevelY);
+            setparam.isFormFskSpeedOpen = getFormPos(formFskSpeed, ref setparam.formFskSpeedX, ref setparam.formFskSpeedY);
+            setparam.isForm3dHistOpen = getFormPos(form3dHist, ref setparam.form3dHistX, ref setparam.form3dHistY);
+            getFormPos(form3dHistFskRange, ref setparam.form3dHistFskRangeX, ref setparam.form3dHistFskRangeY);
+            getFormPos(form3dHistFskAngle, ref setparam.form3dHistFskAngleX, ref setparam.form3dHistFskAngleY);
+            setparam.isFormHistOpen = getFormPos(formHist, ref setparam.formHistX, ref setparam.formHistY);
+            setparam.isFormHistFmcwRangeOpen = getFormPos(formHistFmcwRange, ref setparam.formHistFmcwRangeX, ref setparam.formHistFmcwRangeY);
+            setparam.isFormHistFmcwAngleOpen = getFormPos(formHistFmcwAngle, ref setparam.formHistFmcwAngleX, ref setparam.formHistFmcwAngleY);
+            setparam.isFormHistFskRangeOpen = getFormPos(formHistFskRange, ref setparam.formHistFskRangeX, ref setparam.formHistFskRangeY);
+            setparam.isFormHistFskAngleOpen = getFormPos(formHistFskAngle, ref setparam.formHistFskAngleX, ref setparam.formHistFskAngleY);
+            setparam.isFormHistFskSpeedOpen = getFormPos(formHistFskSpeed, ref setparam.formHistFskSpeedX, ref setparam.formHistFskSpeedY);
+            setparam.isFormHistFskLevelOpen = getFormPos(formHistFskLevel, ref setparam.formHistFskLevelX, ref setparam.formHistFskLevelY);
+            setparam.isFormPortOutOpen = getFormPos(formPrefJudgeOut, ref setparam.formPortOutX, ref setparam.formPortOutY);
+            setparam.isFormPortOutGuiOpen = getFormPos(formPortOutGui, ref setparam.formPortOutGuiX, ref setparam.formPortOutGuiY);
+            FormPrefComm_commDisconnect();
+            try
+            {
+                using (FileStream fs = new FileStream(setparamFileName, FileMode.Create, FileAccess.Write))
+                {
+                    new System.Xml.Serialization.XmlSerializer(typeof(Setparam)).Serialize(fs, setparam);
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("setparam.xml could not be written: " + ex.Message, "Error");
+            }
+        }
+
+        /// <summary>
+        /// Copies an open window's position into x and y; returns whether it is open.
+        /// </summary>
+        private bool getFormPos(Form f, ref int x, ref int y)
+        {
+            if (f == null)
+            {
+                return false;
+            }
+            x = f.Location.X;
+            y = f.Location.Y;
+            return true;
+        }
+
+        /// <summary>
+        /// Places a window where setparam says it was at the last exit.
+        /// </summary>
+        private void setFormPos(Form f, int x, int y)
+        {
+            f.StartPosition = FormStartPosition.Manual;
+            f.Location = new System.Drawing.Point(x, y);
+        }
+
 
         /// <summary>
         /// Applies the model string (sver[0]), the "vX.Y.Z" version (sver[1]) and an optional
@@ -643,6 +853,7 @@ namespace PSR_STD_GUI2
                 formPrefJudgeOut.IsModeGui = false;
                 formPrefJudgeOut.FormClosed += new FormClosedEventHandler(FormPrefJudgeOut_FormClosed);
                 formPrefJudgeOut.FormParent = this;
+                setFormPos(formPrefJudgeOut, setparam.formPortOutX, setparam.formPortOutY);
                 formPrefJudgeOut.Show();
             }
         }
@@ -677,6 +888,7 @@ namespace PSR_STD_GUI2
                         setparam.formPpiY = 0;
                     }
                 }
+                setFormPos(formPpi, setparam.formPpiX, setparam.formPpiY);
                 formPpi.Show();
             }
         }
@@ -725,6 +937,7 @@ namespace PSR_STD_GUI2
                         setparam.formFskAngleY = 0;
                     }
                 }
+                setFormPos(formFskAngle, setparam.formFskAngleX, setparam.formFskAngleY);
                 formFskAngle.Show();
             }
         }
@@ -767,6 +980,7 @@ namespace PSR_STD_GUI2
                         setparam.formFskSpeedY = 0;
                     }
                 }
+                setFormPos(formFskSpeed, setparam.formFskSpeedX, setparam.formFskSpeedY);
                 formFskSpeed.Show();
             }
         }
@@ -807,6 +1021,7 @@ namespace PSR_STD_GUI2
                         setparam.formFskRangeY = 0;
                     }
                 }
+                setFormPos(formFskRange, setparam.formFskRangeX, setparam.formFskRangeY);
                 formFskRange.Show();
             }
         }
@@ -847,6 +1062,7 @@ namespace PSR_STD_GUI2
                         setparam.formFskLevelY = 0;
                     }
                 }
+                setFormPos(formFskLevel, setparam.formFskLevelX, setparam.formFskLevelY);
                 formFskLevel.Show();
             }
         }
@@ -892,6 +1108,7 @@ namespace PSR_STD_GUI2
                         setparam.formCamY = 0;
                     }
                 }
+                setFormPos(formCam, setparam.formCamX, setparam.formCamY);
                 formCam.Show();
             }
         }
@@ -954,6 +1171,7 @@ namespace PSR_STD_GUI2
                         setparam.formLevelMeterY = 0;
                     }
                 }
+                setFormPos(formLevelMeter, setparam.formLevelMeterX, setparam.formLevelMeterY);
                 formLevelMeter.Show();
             }
         }
@@ -987,6 +1205,7 @@ namespace PSR_STD_GUI2
                 form3dHistFskAngle.setPbStartPosition += new Form3dHist.setPbStartPositionHandler(Form3dHist_setPbStartPosition);
                 // initHistData runs after radarProc, setparam and serialComm are assigned.
                 form3dHistFskAngle.initHistData();
+                setFormPos(form3dHistFskAngle, setparam.form3dHistFskAngleX, setparam.form3dHistFskAngleY);
                 form3dHistFskAngle.Show();
             }
         }
@@ -1020,6 +1239,7 @@ namespace PSR_STD_GUI2
                         setparam.form3dHistFskRangeY = 0;
                     }
                 }
+                setFormPos(form3dHistFskRange, setparam.form3dHistFskRangeX, setparam.form3dHistFskRangeY);
                 form3dHistFskRange.Show();
             }
         }
@@ -1061,6 +1281,7 @@ namespace PSR_STD_GUI2
                 }
                 // The data count is set before Show so the first display uses maxcount.
                 form3dHist.Datanum = maxcount;
+                setFormPos(form3dHist, setparam.form3dHistX, setparam.form3dHistY);
                 form3dHist.Show();
             }
         }
@@ -1083,5 +1304,631 @@ namespace PSR_STD_GUI2
         {
             form3dHist = null;
         }
+    
+        private void formSpecOpen()
+        {
+            if (formSpec == null)
+            {
+                formSpec = new FormSpec();
+                formSpec.MdiParent = this;
+                formSpec.setSetParam = setparam;
+                formSpec.SetRadarProc = radarProc;
+                formSpec.SpecView = 0;
+                formSpec.FormClosed += delegate { formSpec = null; };
+                setFormPos(formSpec, setparam.formSpecX, setparam.formSpecY);
+                formSpec.Show();
+            }
+        }
+
+        private void formSpecDiffOpen()
+        {
+            if (formSpecDiff == null)
+            {
+                formSpecDiff = new FormSpec();
+                formSpecDiff.MdiParent = this;
+                formSpecDiff.setSetParam = setparam;
+                formSpecDiff.SetRadarProc = radarProc;
+                formSpecDiff.SpecView = 1;
+                formSpecDiff.FormClosed += delegate { formSpecDiff = null; };
+                setFormPos(formSpecDiff, setparam.formSpecDiffX, setparam.formSpecDiffY);
+                formSpecDiff.Show();
+            }
+        }
+
+        private void formMovDiffOpen()
+        {
+            if (formMovDiff == null)
+            {
+                formMovDiff = new FormSpec();
+                formMovDiff.MdiParent = this;
+                formMovDiff.setSetParam = setparam;
+                formMovDiff.SetRadarProc = radarProc;
+                formMovDiff.SpecView = 2;
+                formMovDiff.FormClosed += delegate { formMovDiff = null; };
+                setFormPos(formMovDiff, setparam.formMovDiffX, setparam.formMovDiffY);
+                formMovDiff.Show();
+            }
+        }
+
+        private void formFskSpecOpen()
+        {
+            if (formSpecFsk == null)
+            {
+                formSpecFsk = new FormSpec();
+                formSpecFsk.MdiParent = this;
+                formSpecFsk.setSetParam = setparam;
+                formSpecFsk.SetRadarProc = radarProc;
+                formSpecFsk.SpecView = 3;
+                formSpecFsk.FormClosed += delegate { formSpecFsk = null; };
+                setFormPos(formSpecFsk, setparam.formSpecFskX, setparam.formSpecFskY);
+                formSpecFsk.Show();
+            }
+        }
+
+        private void formIfOpen()
+        {
+            if (formIf == null)
+            {
+                formIf = new FormIf();
+                formIf.MdiParent = this;
+                formIf.setSetParam = setparam;
+                formIf.SetRadarProc = radarProc;
+                formIf.IsFsk = false;
+                formIf.FormClosed += delegate { formIf = null; };
+                setFormPos(formIf, setparam.formIfX, setparam.formIfY);
+                formIf.Show();
+            }
+        }
+
+        private void formFskIfOpen()
+        {
+            if (formIfFsk == null)
+            {
+                formIfFsk = new FormIf();
+                formIfFsk.MdiParent = this;
+                formIfFsk.setSetParam = setparam;
+                formIfFsk.SetRadarProc = radarProc;
+                formIfFsk.IsFsk = true;
+                formIfFsk.FormClosed += delegate { formIfFsk = null; };
+                setFormPos(formIfFsk, setparam.formIfFskX, setparam.formIfFskY);
+                formIfFsk.Show();
+            }
+        }
+
+        private void formRangeOpen()
+        {
+            if (formRange == null)
+            {
+                formRange = new FormRange();
+                formRange.MdiParent = this;
+                formRange.setSetParam = setparam;
+                formRange.SetRadarProc = radarProc;
+                formRange.setLabel(0);
+                formRange.FormClosed += delegate { formRange = null; };
+                setFormPos(formRange, setparam.formRangeX, setparam.formRangeY);
+                formRange.Show();
+            }
+        }
+
+        private void formLevelOpen()
+        {
+            if (formLevel == null)
+            {
+                formLevel = new FormRange();
+                formLevel.MdiParent = this;
+                formLevel.setSetParam = setparam;
+                formLevel.SetRadarProc = radarProc;
+                formLevel.setLabel(1);
+                formLevel.FormClosed += delegate { formLevel = null; };
+                setFormPos(formLevel, setparam.formLevelX, setparam.formLevelY);
+                formLevel.Show();
+            }
+        }
+
+        private void formTargetOpen()
+        {
+            if (formTarget == null)
+            {
+                formTarget = new FormTarget();
+                formTarget.MdiParent = this;
+                formTarget.setSetParam = setparam;
+                formTarget.SetRadarProc = radarProc;
+                formTarget.TargetView = 0;
+                formTarget.FormClosed += delegate { formTarget = null; };
+                setFormPos(formTarget, setparam.formTargetX, setparam.formTargetY);
+                formTarget.Show();
+            }
+        }
+
+        private void formTargetFskOpen()
+        {
+            if (formTargetFsk == null)
+            {
+                formTargetFsk = new FormTarget();
+                formTargetFsk.MdiParent = this;
+                formTargetFsk.setSetParam = setparam;
+                formTargetFsk.SetRadarProc = radarProc;
+                formTargetFsk.TargetView = 1;
+                formTargetFsk.FormClosed += delegate { formTargetFsk = null; };
+                setFormPos(formTargetFsk, setparam.formTargetFskX, setparam.formTargetFskY);
+                formTargetFsk.Show();
+            }
+        }
+
+        private void formInfoOpen()
+        {
+            if (formInfo == null)
+            {
+                formInfo = new FormTarget();
+                formInfo.MdiParent = this;
+                formInfo.setSetParam = setparam;
+                formInfo.SetRadarProc = radarProc;
+                formInfo.TargetView = 2;
+                formInfo.FormClosed += delegate { formInfo = null; };
+                setFormPos(formInfo, setparam.formInfoX, setparam.formInfoY);
+                formInfo.Show();
+            }
+        }
+
+        private void formSliderOpen()
+        {
+            if (formSlider == null)
+            {
+                formSlider = new FormSlider();
+                formSlider.MdiParent = this;
+                formSlider.setSetParam = setparam;
+                formSlider.FormClosed += delegate { formSlider = null; };
+                setFormPos(formSlider, setparam.formSliderX, setparam.formSliderY);
+                formSlider.Show();
+            }
+        }
+
+        private void formJudgeOpen()
+        {
+            if (formJudge == null)
+            {
+                formJudge = new FormJudge();
+                formJudge.MdiParent = this;
+                formJudge.setSetParam = setparam;
+                formJudge.SetRadarProc = radarProc;
+                formJudge.FormClosed += delegate { formJudge = null; };
+                setFormPos(formJudge, setparam.formJudgeX, setparam.formJudgeY);
+                formJudge.Show();
+            }
+        }
+
+
+        private void formCommOpen()
+        {
+            if (formComm == null)
+            {
+                formComm = new FormPrefComm();
+                formComm.MdiParent = this;
+                formComm.setSetParam = setparam;
+                formComm.commConnect += new FormPrefComm.commConnectHandler(FormPrefComm_commConnect);
+                formComm.commDisconnect += new FormPrefComm.commDisconnectHandler(FormPrefComm_commDisconnect);
+                formComm.FormClosed += delegate { formComm = null; };
+                setFormPos(formComm, setparam.formCommX, setparam.formCommY);
+                formComm.Show();
+            }
+        }
+
+        private void formFskCommOpen()
+        {
+            if (formCommFsk == null)
+            {
+                formCommFsk = new FormPrefComm();
+                formCommFsk.MdiParent = this;
+                formCommFsk.setSetParam = setparam;
+                formCommFsk.commConnect += new FormPrefComm.commConnectHandler(FormPrefComm_commConnect);
+                formCommFsk.commDisconnect += new FormPrefComm.commDisconnectHandler(FormPrefComm_commDisconnect);
+                formCommFsk.FormClosed += delegate { formCommFsk = null; };
+                setFormPos(formCommFsk, setparam.formCommFskX, setparam.formCommFskY);
+                formCommFsk.Show();
+            }
+        }
+
+        /// <summary>
+        /// The plain histogram window is a Form3dHist of the FMCW range (MyNum 0).
+        /// </summary>
+        private void formHistOpen()
+        {
+            if (formHist == null)
+            {
+                formHist = new Form3dHist();
+                formHist.MdiParent = this;
+                formHist.FormParent = this;
+                formHist.SetRadarProc = radarProc;
+                formHist.setSetParam = setparam;
+                formHist.setTrim = trim;
+                formHist.MyNum = 0;
+                formHist.setSerialComm = serialComm;
+                formHist.FormClosed += delegate { formHist = null; };
+                formHist.setPbStartPosition += new Form3dHist.setPbStartPositionHandler(Form3dHist_setPbStartPosition);
+                formHist.initHistData();
+                formHist.Datanum = maxcount;
+                setFormPos(formHist, setparam.formHistX, setparam.formHistY);
+                formHist.Show();
+            }
+        }
+
+        /// <summary>
+        /// History line windows: n is the quantity shown (0 range, 1 level, 2 angle, 3 speed).
+        /// </summary>
+        private FormHistLine formHistLineOpen(int n, int x, int y)
+        {
+            FormHistLine f = new FormHistLine();
+            f.MdiParent = this;
+            f.setSetParam = setparam;
+            f.setLabel(n);
+            setFormPos(f, x, y);
+            f.Show();
+            return f;
+        }
+
+        private void formHistFmcwRangeOpen()
+        {
+            if (formHistFmcwRange == null)
+            {
+                formHistFmcwRange = formHistLineOpen(0, setparam.formHistFmcwRangeX, setparam.formHistFmcwRangeY);
+                formHistFmcwRange.FormClosed += delegate { formHistFmcwRange = null; };
+            }
+        }
+
+        private void formHistFmcwAngleOpen()
+        {
+            if (formHistFmcwAngle == null)
+            {
+                formHistFmcwAngle = formHistLineOpen(2, setparam.formHistFmcwAngleX, setparam.formHistFmcwAngleY);
+                formHistFmcwAngle.FormClosed += delegate { formHistFmcwAngle = null; };
+            }
+        }
+
+        private void formHistFskRangeOpen()
+        {
+            if (formHistFskRange == null)
+            {
+                formHistFskRange = formHistLineOpen(0, setparam.formHistFskRangeX, setparam.formHistFskRangeY);
+                formHistFskRange.FormClosed += delegate { formHistFskRange = null; };
+            }
+        }
+
+        private void formHistFskAngleOpen()
+        {
+            if (formHistFskAngle == null)
+            {
+                formHistFskAngle = formHistLineOpen(2, setparam.formHistFskAngleX, setparam.formHistFskAngleY);
+                formHistFskAngle.FormClosed += delegate { formHistFskAngle = null; };
+            }
+        }
+
+        private void formHistFskSpeedOpen()
+        {
+            if (formHistFskSpeed == null)
+            {
+                formHistFskSpeed = formHistLineOpen(3, setparam.formHistFskSpeedX, setparam.formHistFskSpeedY);
+                formHistFskSpeed.FormClosed += delegate { formHistFskSpeed = null; };
+            }
+        }
+
+        private void formHistFskLevelOpen()
+        {
+            if (formHistFskLevel == null)
+            {
+                formHistFskLevel = formHistLineOpen(1, setparam.formHistFskLevelX, setparam.formHistFskLevelY);
+                formHistFskLevel.FormClosed += delegate { formHistFskLevel = null; };
+            }
+        }
+
+        /// <summary>
+        /// The port-out GUI is FormPrefJudgeOut with IsModeGui true: buttons set the bit.
+        /// </summary>
+        private void formPortOutGuiOpen()
+        {
+            if (formPortOutGui == null)
+            {
+                formPortOutGui = new FormPrefJudgeOut();
+                formPortOutGui.MdiParent = this;
+                formPortOutGui.setSetParam = setparam;
+                formPortOutGui.SetRadarProc = radarProc;
+                formPortOutGui.setSerialComm = serialComm;
+                formPortOutGui.IsModeGui = true;
+                formPortOutGui.FormParent = this;
+                formPortOutGui.FormClosed += delegate { formPortOutGui = null; };
+                setFormPos(formPortOutGui, setparam.formPortOutGuiX, setparam.formPortOutGuiY);
+                formPortOutGui.Show();
+            }
+        }
+
+        private void formMaintenanceFskOpen()
+        {
+            if (formMaintenanceFsk == null)
+            {
+                formMaintenanceFsk = new FormMaintenanceFsk();
+                formMaintenanceFsk.MdiParent = this;
+                formMaintenanceFsk.setSetParam = setparam;
+                formMaintenanceFsk.setSerialComm = serialComm;
+                formMaintenanceFsk.FormClosed += delegate { formMaintenanceFsk = null; };
+                formMaintenanceFsk.Show();
+            }
+        }
+
+        private void FormPrefJudgeOut_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            formPrefJudgeOut = null;
+        }
+
+        private void FormPrefComm_commConnect()
+        {
+            if (setparam.isIfRawMode)
+            {
+                ifRaw = new IfRaw();
+                ifRaw.setSetParam = setparam;
+                ifRaw.setSerialComm = serialComm;
+                ifRaw.SetRadarProc = radarProc;
+                ifRaw.SetComNum = setparam.sComNum;
+                ifRaw.SetBaudRate = setparam.baudrate;
+                ifRaw.RadarAveNumList = radarAveNumList;
+                ifRaw.setVerDisp += new IfRaw.setVerDispHandler(SerialComm_setVerDisp);
+                ifRaw.setDetect += new IfRaw.setDetectHandler(SerialComm_setDetect);
+                ifRaw.receiveData += new IfRaw.receiveDataHandler(IfRaw_receiveData);
+                ifRaw.ifRawStart();
+                if (!serialComm.GetSerialPort.IsOpen)
+                {
+                    SerialComm_setDetect(false);
+                }
+            }
+            else
+            {
+                serialComm.serialOpen();
+            }
+        }
+
+        private void FormPrefComm_commDisconnect()
+        {
+            if (ifRaw != null)
+            {
+                try
+                {
+                    ifRaw.ifRawStop();
+                }
+                catch (NullReferenceException)
+                {
+                    // ifRawStart returned before its timer was made: nothing is running.
+                }
+                ifRaw = null;
+            }
+            serialComm.serialClose();
+        }
+
+        private void SerialComm_setDetect(bool bRet)
+        {
+            if (!bRet)
+            {
+                MessageBox.Show("Radar not detected on " + setparam.sComNum + ".", "Error");
+            }
+        }
+
+        /// <summary>
+        /// Raised on IfRaw's timer thread: the IF window is repainted on the UI thread.
+        /// </summary>
+        private void IfRaw_receiveData()
+        {
+            if (formIf != null)
+            {
+                formIf.BeginInvoke(new MethodInvoker(formIf.Invalidate));
+            }
+        }
+
+        private void setRangeDisp()
+        {
+            if (formRange != null)
+            {
+                formRange.Invalidate();
+            }
+            if (formFskRange != null)
+            {
+                formFskRange.Invalidate();
+            }
+            if (formPpi != null)
+            {
+                formPpi.Invalidate();
+            }
+        }
+
+        /// <summary>
+        /// The normal timer: repaints the open windows from radarProc and, during playback, keeps
+        /// the timeline at the record being played.
+        /// </summary>
+        private void timer1_Tick(object sender, EventArgs e)
+        {
+            if (serialComm.Is_pb)
+            {
+                int n = serialComm.PbCount;
+                if ((trackBarPos.Minimum <= n) && (n <= trackBarPos.Maximum))
+                {
+                    trackBarPos.Value = n;
+                }
+            }
+            foreach (Form f in Application.OpenForms)
+            {
+                if (f != this)
+                {
+                    f.Invalidate();
+                }
+            }
+        }
+
+        private void buttonRec_Click(object sender, EventArgs e)
+        {
+            logStart();
+        }
+
+        /// <summary>
+        /// Stops playback at the current record; Play resumes from there.
+        /// </summary>
+        private void buttonPause_Click(object sender, EventArgs e)
+        {
+            serialComm.endPbThread();
+            pbEndSetButton();
+        }
+
+        private void numericUpDownTrimStart_ValueChanged(object sender, EventArgs e)
+        {
+            trim.Startpos = setparam.pbstartpos + (int)numericUpDownTrimStart.Value;
+        }
+
+        private void numericUpDownTrimEnd_ValueChanged(object sender, EventArgs e)
+        {
+            trim.Endpos = setparam.pbstartpos + (int)numericUpDownTrimEnd.Value;
+        }
+
+        private void setCmdF()
+        {
+            setparam.is4Phase = isSweep4PhaseSel;
+            serialComm.CmdFBuf = 0x46;
+        }
+
+        /// <summary>
+        /// Ticks the gain item and sends it: 'G' for firmware before 3 and the PSR148 family, 'K'
+        /// for BGT24 firmware 3 and later.
+        /// </summary>
+        private void setBgt24IfGain(int gain, bool isOldCmd)
+        {
+            ToolStripMenuItem[] items = { x0ToolStripMenuItem, x1ToolStripMenuItem, x2ToolStripMenuItem, x5ToolStripMenuItem, x10ToolStripMenuItem, x20ToolStripMenuItem, x50ToolStripMenuItem, x100ToolStripMenuItem };
+            for (int i = 0; i < items.Length; i++)
+            {
+                items[i].Checked = (i == gain);
+            }
+            serialComm.sendCommand(new byte[] { isOldCmd ? (byte)0x47 : (byte)0x4B, (byte)gain });
+        }
+
+        private void ifGainToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            int gain = iFGainToolStripMenuItem.DropDownItems.IndexOf((ToolStripItem)sender);
+            if (ifgainsel == 0)
+            {
+                setparam.bgt24IfGain = gain;
+            }
+            else
+            {
+                setparam.psr148IfGain = gain;
+            }
+            setBgt24IfGain(gain, (ifgainsel == 1) || ((radarVer[0] < 3) && (radarVer[0] >= 0)));
+        }
+
+        private void sendIfGain6911()
+        {
+            for (int i = 0; i < ifGain6911List.Count; i++)
+            {
+                ifGain6911List[i].Checked = (i + gain6911Ofs == setparam.IfGain6911);
+            }
+            serialComm.sendCommand(new byte[] { 0x48, (byte)setparam.IfGain6911 });
+        }
+
+        private void ifGain6911ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (ifGain6911List != null)
+            {
+                setparam.IfGain6911 = ifGain6911List.IndexOf((ToolStripMenuItem)sender) + gain6911Ofs;
+                sendIfGain6911();
+            }
+        }
+
+        private void ifGain4005ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            set4005IfGain(iFGain4005ToolStripMenuItem.DropDownItems.IndexOf((ToolStripItem)sender));
+        }
+
+        private void setPsr162Gain(int gain)
+        {
+            setparam.psr162Gain = gain;
+            for (int i = 1; i < m162ToolStripMenuItem.DropDownItems.Count; i++)
+            {
+                ((ToolStripMenuItem)m162ToolStripMenuItem.DropDownItems[i]).Checked = (i - 1 == gain);
+            }
+            serialComm.sendCommand(new byte[] { 0x4A, (byte)gain });
+        }
+
+        private void psr162GainToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            setPsr162Gain(m162ToolStripMenuItem.DropDownItems.IndexOf((ToolStripItem)sender) - 1);
+        }
+
+        private void setTxPower(int txpower)
+        {
+            setparam.txpower = txpower;
+            for (int i = 0; i < txPowerToolStripMenuItem1.DropDownItems.Count; i++)
+            {
+                ((ToolStripMenuItem)txPowerToolStripMenuItem1.DropDownItems[i]).Checked = (i == txpower);
+            }
+            serialComm.sendCommand(new byte[] { 0x54, (byte)txpower });
+        }
+
+        private void txPowerToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            setTxPower(txPowerToolStripMenuItem1.DropDownItems.IndexOf((ToolStripItem)sender));
+        }
+
+        /// <summary>
+        /// Near mode keeps the frame layout; the sizes are worked out again from the settings.
+        /// </summary>
+        private void setNearModeDataSize()
+        {
+            nearToolStripMenuItem.Checked = setparam.isNearMode;
+            nearToolStripMenuItem1.Checked = setparam.isNearMode;
+            setRawDatasize();
+            setFft();
+        }
+
+        private void nearToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            setparam.isNearMode = !setparam.isNearMode;
+            setNearModeDataSize();
+            serialComm.Req_command_nearmode = true;
+        }
+
+        private void connectToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            connectProc();
+        }
+
+        private void disconnectToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            disconnectProc();
+        }
+
+        private void specToolStripMenuItem_Click(object sender, EventArgs e) { formSpecOpen(); }
+        private void specDiffToolStripMenuItem_Click(object sender, EventArgs e) { formSpecDiffOpen(); }
+        private void movDiffToolStripMenuItem_Click(object sender, EventArgs e) { formMovDiffOpen(); }
+        private void ifToolStripMenuItem_Click(object sender, EventArgs e) { formIfOpen(); }
+        private void rangeToolStripMenuItem_Click(object sender, EventArgs e) { formRangeOpen(); }
+        private void levelToolStripMenuItem_Click(object sender, EventArgs e) { formLevelOpen(); }
+        private void hist3dToolStripMenuItem_Click(object sender, EventArgs e) { form3dHistOpen(); }
+        private void histToolStripMenuItem_Click(object sender, EventArgs e) { formHistOpen(); }
+        private void histFmcwRangeToolStripMenuItem_Click(object sender, EventArgs e) { formHistFmcwRangeOpen(); }
+        private void histFmcwAngleToolStripMenuItem_Click(object sender, EventArgs e) { formHistFmcwAngleOpen(); }
+        private void fskSpecToolStripMenuItem_Click(object sender, EventArgs e) { formFskSpecOpen(); }
+        private void fskIfToolStripMenuItem_Click(object sender, EventArgs e) { formFskIfOpen(); }
+        private void fskRangeToolStripMenuItem_Click(object sender, EventArgs e) { formFskRangeOpen(); }
+        private void fskLevelToolStripMenuItem_Click(object sender, EventArgs e) { formFskLevelOpen(); }
+        private void fskSpeedToolStripMenuItem_Click(object sender, EventArgs e) { formFskSpeedOpen(); }
+        private void fskAngleToolStripMenuItem_Click(object sender, EventArgs e) { formFskAngleOpen(); }
+        private void fskTargetToolStripMenuItem_Click(object sender, EventArgs e) { formTargetFskOpen(); }
+        private void histFskRangeToolStripMenuItem_Click(object sender, EventArgs e) { formHistFskRangeOpen(); }
+        private void histFskAngleToolStripMenuItem_Click(object sender, EventArgs e) { formHistFskAngleOpen(); }
+        private void histFskSpeedToolStripMenuItem_Click(object sender, EventArgs e) { formHistFskSpeedOpen(); }
+        private void histFskLevelToolStripMenuItem_Click(object sender, EventArgs e) { formHistFskLevelOpen(); }
+        private void hist3dFskRangeToolStripMenuItem_Click(object sender, EventArgs e) { form3dHistFskRangeOpen(); }
+        private void hist3dFskAngleToolStripMenuItem_Click(object sender, EventArgs e) { form3dHistFskAngleOpen(); }
+        private void ppiToolStripMenuItem_Click(object sender, EventArgs e) { formPpiOpen(); }
+        private void levelMeterToolStripMenuItem_Click(object sender, EventArgs e) { formLevelMeterOpen(); }
+        private void camToolStripMenuItem_Click(object sender, EventArgs e) { formcamOpen(); }
+        private void judgeToolStripMenuItem_Click(object sender, EventArgs e) { formJudgeOpen(); }
+        private void commSettingToolStripMenuItem_Click(object sender, EventArgs e) { formCommOpen(); }
+        private void fskCommSettingToolStripMenuItem_Click(object sender, EventArgs e) { formFskCommOpen(); }
+        private void judgeOutToolStripMenuItem_Click(object sender, EventArgs e) { formPrefJudgeOutOpen(); }
+        private void portOutGuiToolStripMenuItem_Click(object sender, EventArgs e) { formPortOutGuiOpen(); }
+        private void maintenanceFskToolStripMenuItem_Click(object sender, EventArgs e) { formMaintenanceFskOpen(); }
     }
 }

@@ -1,0 +1,11 @@
+// SKELETON: to be filled
+using System;
+using System.Windows.Forms;
+namespace PSR_STD_GUI2
+{
+    public class FormIf2CsvConverter : Form
+    {
+        public Setparam SetSetparam { set; get; }
+        public RadarProc SetRadarProc { set; get; }
+    }
+}

@@ -1,0 +1,12 @@
+// SKELETON: to be filled
+using System;
+using System.Windows.Forms;
+namespace PSR_STD_GUI2
+{
+    public class FormSpec : Form
+    {
+        public Setparam setSetParam { set; get; }
+        public RadarProc SetRadarProc { set; get; }
+        public int SpecView { set; get; }
+    }
+}
