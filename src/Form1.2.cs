@@ -348,22 +348,25 @@ namespace PSR_STD_GUI2
                         string newbinName = formBinFileName.BinFileName;
 
                         // The last folder level is replaced with the chosen name, and newDir keeps
-                        // a trailing backslash, so file names are appended to it directly. If the
-                        // move fails, newDir may not exist and the renames that follow find no
-                        // files.
-                        string[] newFolder = dirName.Split('\\');
+                        // a trailing separator, so file names are appended to it directly. Mono's
+                        // Path.GetDirectoryName returns '/', so both separators are split and the
+                        // platform's one is joined. If the move fails, newDir may not exist and the
+                        // renames that follow find no files; after a move dirName names the moved
+                        // folder, for the CSV below.
+                        string[] newFolder = dirName.Split('\\', '/');
                         newFolder[newFolder.Length - 1] = newbinName;
                         StringBuilder sb = new StringBuilder();
                         string newDir;
                         for (int i = 0; i < newFolder.Length; i++)
                         {
-                            sb.Append(newFolder[i] + "\\");
+                            sb.Append(newFolder[i] + Path.DirectorySeparatorChar);
                         }
                         newDir = sb.ToString();
 
                         try
                         {
                             System.IO.Directory.Move(dirName, newDir);
+                            dirName = newDir.TrimEnd(Path.DirectorySeparatorChar);
 
                         }
                         catch (Exception ex)
@@ -512,6 +515,11 @@ namespace PSR_STD_GUI2
                             }
                         }
                     }
+                }
+                else if (setparam.fskLogSeamlessEnable && setparam.fskLogSeamless)
+                {
+                    // A seamless log that received nothing has no file to convert.
+                    fskLogStop();
                 }
 
                 buttonRec.Enabled = true;
