@@ -18,8 +18,7 @@ namespace PSR_STD_GUI2
         // Starts file number 0 of the current base name.
         public static void autoCsvInit()
         {
-            // Form1 builds the base with '\\'; the platform's separator is used (Mono: '/').
-            baseName = SSaveFileNameBase.Replace('\\', Path.DirectorySeparatorChar);
+            baseName = SSaveFileNameBase;
             logNameNum = 0;
             sSaveFileName = baseName + logNameNum.ToString("00000000") + ".csv";
             Directory.CreateDirectory(Path.GetDirectoryName(sSaveFileName));

@@ -38,7 +38,7 @@ namespace PSR_STD_GUI2
                 // Split logs get an eight-digit sequence suffix such as "_00000000". An unsplit
                 // log gets no suffix, so the base name is used as the whole file name.
                 serialComm.LogNameNum = 0;
-                path += "\\" + yymmdd;
+                path += Path.DirectorySeparatorChar + yymmdd;
                 string ssuf = "_" + serialComm.LogNameNum.ToString("00000000");
                 if(!setparam.isLogDivide)
                 {
@@ -53,33 +53,33 @@ namespace PSR_STD_GUI2
                     // timestamp, and the file inside carries the same name. For example, the
                     // folder info20240101_120000 would hold info20240101_120000.
                     path = setparam.sSaveFolderName;
-                    path += "\\info" + yymmdd;
+                    path += Path.DirectorySeparatorChar + "info" + yymmdd;
                     if (!Directory.Exists(path))
                     {
                         Directory.CreateDirectory(path);
                     }
-                    path += "\\" + "info" + yymmdd;
+                    path += Path.DirectorySeparatorChar + "info" + yymmdd;
                 }
                 else if (setparam.isInfoLogModeFsk)
                 {
                     path = setparam.sSaveFolderName;
-                    path += "\\infofsk" + yymmdd;
+                    path += Path.DirectorySeparatorChar + "infofsk" + yymmdd;
                     if (!Directory.Exists(path))
                     {
                         Directory.CreateDirectory(path);
                     }
-                    path += "\\" + "infofsk" + yymmdd;
+                    path += Path.DirectorySeparatorChar + "infofsk" + yymmdd;
                 }
                 // fskなら通常のFMCWのようなフォルダは作らない
                 else if (setparam.radarMode == 1)
                 {
                     path = setparam.sSaveFolderName;
-                    path += "\\fsk" + yymmdd;
+                    path += Path.DirectorySeparatorChar + "fsk" + yymmdd;
                     if (!Directory.Exists(path))
                     {
                         Directory.CreateDirectory(path);
                     }
-                    path += "\\" + "fsk" + yymmdd;
+                    path += Path.DirectorySeparatorChar + "fsk" + yymmdd;
                 }
                 // FMCW
                 else
@@ -91,18 +91,18 @@ namespace PSR_STD_GUI2
                     {
                         Directory.CreateDirectory(path);
                     }
-                    path += "\\" + yymmdd;
+                    path += Path.DirectorySeparatorChar + yymmdd;
                     if (setparam.isAutoCsvEnable)
                     {
-                        string autoCsvPath = path + "\\logcsv";
+                        string autoCsvPath = path + Path.DirectorySeparatorChar + "logcsv";
                         if (!Directory.Exists(autoCsvPath))
                         {
                             Directory.CreateDirectory(autoCsvPath);
                         }
-                        autoCsvPath += "\\rd" + yymmdd + "_logcsv";
+                        autoCsvPath += Path.DirectorySeparatorChar + "rd" + yymmdd + "_logcsv";
                         // With auto-CSV on, the bin file gets an "rd" prefix inside the timestamp
                         // folder, beside the logcsv folder.
-                        path += "\\rd" + yymmdd;
+                        path += Path.DirectorySeparatorChar + "rd" + yymmdd;
 
                         AutoCsv.SSaveFileNameBase = autoCsvPath + "_";
                         AutoCsv.autoCsvInit();
@@ -117,6 +117,7 @@ namespace PSR_STD_GUI2
                         ifRaw.SSaveFileNameBase = path + "_";
                         ifRaw.SSaveFileNameSuffix = ".ifraw";
                         ifRaw.LogNameNum = 0;
+                        Directory.CreateDirectory(Path.GetDirectoryName(ifRaw.SSaveFileName));
                         ifRaw.writeBinFileInit();
                     }
                 }
@@ -308,7 +309,7 @@ namespace PSR_STD_GUI2
                             // next part.
                             for (int num = 0; num < 100000000; num++)
                             {
-                                string tfname = dirName + "\\" + binFileNameBase + "_" + num.ToString("00000000") + serialComm.SSaveFileNameSuffix;
+                                string tfname = dirName + Path.DirectorySeparatorChar + binFileNameBase + "_" + num.ToString("00000000") + serialComm.SSaveFileNameSuffix;
                                 if (!File.Exists(tfname))
                                 {
                                     break;
@@ -316,7 +317,7 @@ namespace PSR_STD_GUI2
                                 try
                                 {
                                     fskSeamless.BinFileName = tfname;
-                                    fskSeamless.MakeFileName = dirName + "\\" + formBinFileName.BinFileName + "_" + num.ToString("00000000") + ".bin";
+                                    fskSeamless.MakeFileName = dirName + Path.DirectorySeparatorChar + formBinFileName.BinFileName + "_" + num.ToString("00000000") + ".bin";
                                     fskSeamless.convBinFile();
                                 }
                                 catch (Exception ex)
@@ -326,8 +327,8 @@ namespace PSR_STD_GUI2
                         }
                         else
                         {
-                            fskSeamless.BinFileName = dirName + "\\" + binFileName;
-                            fskSeamless.MakeFileName = dirName + "\\" + formBinFileName.BinFileName + ".bin";
+                            fskSeamless.BinFileName = dirName + Path.DirectorySeparatorChar + binFileName;
+                            fskSeamless.MakeFileName = dirName + Path.DirectorySeparatorChar + formBinFileName.BinFileName + ".bin";
                             fskSeamless.convBinFile();
                         }
 
@@ -463,11 +464,10 @@ namespace PSR_STD_GUI2
                                 mkCsvSep.SetRadarProc = radarProc;
                                 mkCsvSep.RangeInterval = setparam.rangeInterval;
                                 string oneFolderStr = "";
-                                // These CSV paths use dirName, the folder as it was before the
-                                // move. They only resolve when that folder still exists under its
-                                // old name.
-                                mkCsvSep.BinFileName = dirName + oneFolderStr + "\\" + newbinName + "_00000000" + serialComm.SSaveFileNameSuffix;
-                                mkCsvSep.SSaveFileNameBase = dirName + "\\" + newbinName;
+                                // These CSV paths use dirName, which names the moved folder after a
+                                // successful move.
+                                mkCsvSep.BinFileName = dirName + oneFolderStr + Path.DirectorySeparatorChar + newbinName + "_00000000" + serialComm.SSaveFileNameSuffix;
+                                mkCsvSep.SSaveFileNameBase = dirName + Path.DirectorySeparatorChar + newbinName;
                                 mkCsvSep.SSaveFileNameSuffix = serialComm.SSaveFileNameSuffix;
                                 // This pause gives the file time to settle after the renames
                                 // before the CSV writer reads it.
@@ -495,7 +495,7 @@ namespace PSR_STD_GUI2
                                 mkCsv.SetRadarProc = radarProc;
                                 mkCsv.RangeInterval = setparam.rangeInterval;
                                 string oneFolderStr = "";
-                                mkCsv.BinFileName = dirName + oneFolderStr + "\\" + newbinName + serialComm.SSaveFileNameSuffix;
+                                mkCsv.BinFileName = dirName + oneFolderStr + Path.DirectorySeparatorChar + newbinName + serialComm.SSaveFileNameSuffix;
                                 System.Threading.Thread.Sleep(1000);
                                 if (setparam.radarMode == 0)
                                 {
@@ -739,7 +739,7 @@ namespace PSR_STD_GUI2
                 // Names containing "2fcw_" are swapped for the "fsk_if_" file in the same folder,
                 // so playback opens that companion file rather than the one picked.
                 string FolderHistFileName = Path.GetFileName(pHistFileName).Replace("2fcw_", "fsk_if_");
-                pHistFileName = Path.GetDirectoryName(pHistFileName) + "\\" + FolderHistFileName;
+                pHistFileName = Path.GetDirectoryName(pHistFileName) + Path.DirectorySeparatorChar + FolderHistFileName;
 
                 setparam.sPbFileName = pHistFileName;
                 textBoxDataFileName.Text = pHistFileName;
@@ -951,7 +951,7 @@ namespace PSR_STD_GUI2
                             {
                                 // The last record begins with an 8-byte DateTime.ToBinary stamp,
                                 // and that stamp sets the end time on the FSK history graphs.
-                                fs.Seek(fs.Length - serialComm.BinReadSize, System.IO.SeekOrigin.Begin);
+                                fs.Seek(112 + (long)Math.Max(0, maxcount - 2) * serialComm.BinReadSize, System.IO.SeekOrigin.Begin);
                                 Byte[] buf = new Byte[8];
                                 fs.Read(buf, 0, buf.Length);
                                 ulong fileLength = BitConverter.ToUInt64(buf, 0);

@@ -141,42 +141,24 @@ namespace PSR_STD_GUI2
             this.menuStrip1.Name = "menuStrip1";
             this.menuStrip1.Size = new System.Drawing.Size(1024, 24);
             this.menuStrip1.TabIndex = 0;
-            // 
-            // fileToolStripMenuItem
-            // 
             this.fileToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.exitToolStripMenuItem});
             this.fileToolStripMenuItem.Name = "fileToolStripMenuItem";
             this.fileToolStripMenuItem.Text = "File";
-            // 
-            // exitToolStripMenuItem
-            // 
             this.exitToolStripMenuItem.Name = "exitToolStripMenuItem";
             this.exitToolStripMenuItem.Text = "Exit";
             this.exitToolStripMenuItem.Click += new System.EventHandler(this.exitToolStripMenuItem_Click);
-            // 
-            // commToolStripMenuItem
-            // 
             this.commToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.connectToolStripMenuItem,
             this.disconnectToolStripMenuItem});
             this.commToolStripMenuItem.Name = "commToolStripMenuItem";
             this.commToolStripMenuItem.Text = "Comm";
-            // 
-            // connectToolStripMenuItem
-            // 
             this.connectToolStripMenuItem.Name = "connectToolStripMenuItem";
             this.connectToolStripMenuItem.Text = "Connect";
             this.connectToolStripMenuItem.Click += new System.EventHandler(this.connectToolStripMenuItem_Click);
-            // 
-            // disconnectToolStripMenuItem
-            // 
             this.disconnectToolStripMenuItem.Name = "disconnectToolStripMenuItem";
             this.disconnectToolStripMenuItem.Text = "Disconnect";
             this.disconnectToolStripMenuItem.Click += new System.EventHandler(this.disconnectToolStripMenuItem_Click);
-            // 
-            // windowToolStripMenuItem
-            // 
             this.windowToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.specToolStripMenuItem,
             this.specDiffToolStripMenuItem,
@@ -212,191 +194,98 @@ namespace PSR_STD_GUI2
             this.windowToolStripMenuItem.Text = "Window";
             this.windowToolStripMenuItem.DropDownOpening += new System.EventHandler(this.windowToolStripMenuItem_DropDownOpening);
             this.windowToolStripMenuItem.DropDownClosed += new System.EventHandler(this.windowToolStripMenuItem_DropDownClosed);
-            // 
-            // specToolStripMenuItem
-            // 
             this.specToolStripMenuItem.Name = "specToolStripMenuItem";
             this.specToolStripMenuItem.Text = "Spectrum";
             this.specToolStripMenuItem.Click += new System.EventHandler(this.specToolStripMenuItem_Click);
-            // 
-            // specDiffToolStripMenuItem
-            // 
             this.specDiffToolStripMenuItem.Name = "specDiffToolStripMenuItem";
             this.specDiffToolStripMenuItem.Text = "Spectrum Diff";
             this.specDiffToolStripMenuItem.Click += new System.EventHandler(this.specDiffToolStripMenuItem_Click);
-            // 
-            // movDiffToolStripMenuItem
-            // 
             this.movDiffToolStripMenuItem.Name = "movDiffToolStripMenuItem";
             this.movDiffToolStripMenuItem.Text = "Moving Diff";
             this.movDiffToolStripMenuItem.Click += new System.EventHandler(this.movDiffToolStripMenuItem_Click);
-            // 
-            // ifToolStripMenuItem
-            // 
             this.ifToolStripMenuItem.Name = "ifToolStripMenuItem";
             this.ifToolStripMenuItem.Text = "IF";
             this.ifToolStripMenuItem.Click += new System.EventHandler(this.ifToolStripMenuItem_Click);
-            // 
-            // rangeToolStripMenuItem
-            // 
             this.rangeToolStripMenuItem.Name = "rangeToolStripMenuItem";
             this.rangeToolStripMenuItem.Text = "Range";
             this.rangeToolStripMenuItem.Click += new System.EventHandler(this.rangeToolStripMenuItem_Click);
-            // 
-            // levelToolStripMenuItem
-            // 
             this.levelToolStripMenuItem.Name = "levelToolStripMenuItem";
             this.levelToolStripMenuItem.Text = "Level";
             this.levelToolStripMenuItem.Click += new System.EventHandler(this.levelToolStripMenuItem_Click);
-            // 
-            // targetListToolStripMenuItem
-            // 
             this.targetListToolStripMenuItem.Name = "targetListToolStripMenuItem";
             this.targetListToolStripMenuItem.Text = "Target List";
             this.targetListToolStripMenuItem.Click += new System.EventHandler(this.targetListToolStripMenuItem_Click);
-            // 
-            // hist3dToolStripMenuItem
-            // 
             this.hist3dToolStripMenuItem.Name = "hist3dToolStripMenuItem";
             this.hist3dToolStripMenuItem.Text = "3D Histogram";
             this.hist3dToolStripMenuItem.Click += new System.EventHandler(this.hist3dToolStripMenuItem_Click);
-            // 
-            // histToolStripMenuItem
-            // 
             this.histToolStripMenuItem.Name = "histToolStripMenuItem";
             this.histToolStripMenuItem.Text = "Histogram";
             this.histToolStripMenuItem.Click += new System.EventHandler(this.histToolStripMenuItem_Click);
-            // 
-            // histFmcwRangeToolStripMenuItem
-            // 
             this.histFmcwRangeToolStripMenuItem.Name = "histFmcwRangeToolStripMenuItem";
             this.histFmcwRangeToolStripMenuItem.Text = "History Range";
             this.histFmcwRangeToolStripMenuItem.Click += new System.EventHandler(this.histFmcwRangeToolStripMenuItem_Click);
-            // 
-            // histFmcwAngleToolStripMenuItem
-            // 
             this.histFmcwAngleToolStripMenuItem.Name = "histFmcwAngleToolStripMenuItem";
             this.histFmcwAngleToolStripMenuItem.Text = "History Angle";
             this.histFmcwAngleToolStripMenuItem.Click += new System.EventHandler(this.histFmcwAngleToolStripMenuItem_Click);
-            // 
-            // fskSpecToolStripMenuItem
-            // 
             this.fskSpecToolStripMenuItem.Name = "fskSpecToolStripMenuItem";
             this.fskSpecToolStripMenuItem.Text = "FSK Spectrum";
             this.fskSpecToolStripMenuItem.Click += new System.EventHandler(this.fskSpecToolStripMenuItem_Click);
-            // 
-            // fskIfToolStripMenuItem
-            // 
             this.fskIfToolStripMenuItem.Name = "fskIfToolStripMenuItem";
             this.fskIfToolStripMenuItem.Text = "FSK IF";
             this.fskIfToolStripMenuItem.Click += new System.EventHandler(this.fskIfToolStripMenuItem_Click);
-            // 
-            // fskRangeToolStripMenuItem
-            // 
             this.fskRangeToolStripMenuItem.Name = "fskRangeToolStripMenuItem";
             this.fskRangeToolStripMenuItem.Text = "FSK Range";
             this.fskRangeToolStripMenuItem.Click += new System.EventHandler(this.fskRangeToolStripMenuItem_Click);
-            // 
-            // fskLevelToolStripMenuItem
-            // 
             this.fskLevelToolStripMenuItem.Name = "fskLevelToolStripMenuItem";
             this.fskLevelToolStripMenuItem.Text = "FSK Level";
             this.fskLevelToolStripMenuItem.Click += new System.EventHandler(this.fskLevelToolStripMenuItem_Click);
-            // 
-            // fskSpeedToolStripMenuItem
-            // 
             this.fskSpeedToolStripMenuItem.Name = "fskSpeedToolStripMenuItem";
             this.fskSpeedToolStripMenuItem.Text = "FSK Speed";
             this.fskSpeedToolStripMenuItem.Click += new System.EventHandler(this.fskSpeedToolStripMenuItem_Click);
-            // 
-            // fskAngleToolStripMenuItem
-            // 
             this.fskAngleToolStripMenuItem.Name = "fskAngleToolStripMenuItem";
             this.fskAngleToolStripMenuItem.Text = "FSK Angle";
             this.fskAngleToolStripMenuItem.Click += new System.EventHandler(this.fskAngleToolStripMenuItem_Click);
-            // 
-            // fskTargetToolStripMenuItem
-            // 
             this.fskTargetToolStripMenuItem.Name = "fskTargetToolStripMenuItem";
             this.fskTargetToolStripMenuItem.Text = "FSK Target List";
             this.fskTargetToolStripMenuItem.Click += new System.EventHandler(this.fskTargetToolStripMenuItem_Click);
-            // 
-            // histFskRangeToolStripMenuItem
-            // 
             this.histFskRangeToolStripMenuItem.Name = "histFskRangeToolStripMenuItem";
             this.histFskRangeToolStripMenuItem.Text = "FSK History Range";
             this.histFskRangeToolStripMenuItem.Click += new System.EventHandler(this.histFskRangeToolStripMenuItem_Click);
-            // 
-            // histFskAngleToolStripMenuItem
-            // 
             this.histFskAngleToolStripMenuItem.Name = "histFskAngleToolStripMenuItem";
             this.histFskAngleToolStripMenuItem.Text = "FSK History Angle";
             this.histFskAngleToolStripMenuItem.Click += new System.EventHandler(this.histFskAngleToolStripMenuItem_Click);
-            // 
-            // histFskSpeedToolStripMenuItem
-            // 
             this.histFskSpeedToolStripMenuItem.Name = "histFskSpeedToolStripMenuItem";
             this.histFskSpeedToolStripMenuItem.Text = "FSK History Speed";
             this.histFskSpeedToolStripMenuItem.Click += new System.EventHandler(this.histFskSpeedToolStripMenuItem_Click);
-            // 
-            // histFskLevelToolStripMenuItem
-            // 
             this.histFskLevelToolStripMenuItem.Name = "histFskLevelToolStripMenuItem";
             this.histFskLevelToolStripMenuItem.Text = "FSK History Level";
             this.histFskLevelToolStripMenuItem.Click += new System.EventHandler(this.histFskLevelToolStripMenuItem_Click);
-            // 
-            // hist3dFskRangeToolStripMenuItem
-            // 
             this.hist3dFskRangeToolStripMenuItem.Name = "hist3dFskRangeToolStripMenuItem";
             this.hist3dFskRangeToolStripMenuItem.Text = "FSK 3D Histogram Range";
             this.hist3dFskRangeToolStripMenuItem.Click += new System.EventHandler(this.hist3dFskRangeToolStripMenuItem_Click);
-            // 
-            // hist3dFskAngleToolStripMenuItem
-            // 
             this.hist3dFskAngleToolStripMenuItem.Name = "hist3dFskAngleToolStripMenuItem";
             this.hist3dFskAngleToolStripMenuItem.Text = "FSK 3D Histogram Angle";
             this.hist3dFskAngleToolStripMenuItem.Click += new System.EventHandler(this.hist3dFskAngleToolStripMenuItem_Click);
-            // 
-            // ppiToolStripMenuItem
-            // 
             this.ppiToolStripMenuItem.Name = "ppiToolStripMenuItem";
             this.ppiToolStripMenuItem.Text = "PPI";
             this.ppiToolStripMenuItem.Click += new System.EventHandler(this.ppiToolStripMenuItem_Click);
-            // 
-            // levelMeterToolStripMenuItem
-            // 
             this.levelMeterToolStripMenuItem.Name = "levelMeterToolStripMenuItem";
             this.levelMeterToolStripMenuItem.Text = "Level Meter";
             this.levelMeterToolStripMenuItem.Click += new System.EventHandler(this.levelMeterToolStripMenuItem_Click);
-            // 
-            // camToolStripMenuItem
-            // 
             this.camToolStripMenuItem.Name = "camToolStripMenuItem";
             this.camToolStripMenuItem.Text = "Camera";
             this.camToolStripMenuItem.Click += new System.EventHandler(this.camToolStripMenuItem_Click);
-            // 
-            // judgeToolStripMenuItem
-            // 
             this.judgeToolStripMenuItem.Name = "judgeToolStripMenuItem";
             this.judgeToolStripMenuItem.Text = "Judge";
             this.judgeToolStripMenuItem.Click += new System.EventHandler(this.judgeToolStripMenuItem_Click);
-            // 
-            // iNFOToolStripMenuItem
-            // 
             this.iNFOToolStripMenuItem.Name = "iNFOToolStripMenuItem";
             this.iNFOToolStripMenuItem.Text = "INFO";
             this.iNFOToolStripMenuItem.Click += new System.EventHandler(this.iNFOToolStripMenuItem_Click);
             this.iNFOToolStripMenuItem.Visible = false;
-            // 
-            // sliderToolStripMenuItem
-            // 
             this.sliderToolStripMenuItem.Name = "sliderToolStripMenuItem";
             this.sliderToolStripMenuItem.Text = "Slider";
             this.sliderToolStripMenuItem.Click += new System.EventHandler(this.sliderToolStripMenuItem_Click);
             this.sliderToolStripMenuItem.Visible = false;
-            // 
-            // settingToolStripMenuItem
-            // 
             this.settingToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.commSettingToolStripMenuItem,
             this.fskCommSettingToolStripMenuItem,
@@ -413,39 +302,21 @@ namespace PSR_STD_GUI2
             this.bATSettingToolStripMenuItem});
             this.settingToolStripMenuItem.Name = "settingToolStripMenuItem";
             this.settingToolStripMenuItem.Text = "Setting";
-            // 
-            // commSettingToolStripMenuItem
-            // 
             this.commSettingToolStripMenuItem.Name = "commSettingToolStripMenuItem";
             this.commSettingToolStripMenuItem.Text = "Comm";
             this.commSettingToolStripMenuItem.Click += new System.EventHandler(this.commSettingToolStripMenuItem_Click);
-            // 
-            // fskCommSettingToolStripMenuItem
-            // 
             this.fskCommSettingToolStripMenuItem.Name = "fskCommSettingToolStripMenuItem";
             this.fskCommSettingToolStripMenuItem.Text = "FSK Comm";
             this.fskCommSettingToolStripMenuItem.Click += new System.EventHandler(this.fskCommSettingToolStripMenuItem_Click);
-            // 
-            // judgeToolStripMenuItem1
-            // 
             this.judgeToolStripMenuItem1.Name = "judgeToolStripMenuItem1";
             this.judgeToolStripMenuItem1.Text = "Judge";
             this.judgeToolStripMenuItem1.Click += new System.EventHandler(this.judgeToolStripMenuItem1_Click);
-            // 
-            // judgeOutToolStripMenuItem
-            // 
             this.judgeOutToolStripMenuItem.Name = "judgeOutToolStripMenuItem";
             this.judgeOutToolStripMenuItem.Text = "Judge Out";
             this.judgeOutToolStripMenuItem.Click += new System.EventHandler(this.judgeOutToolStripMenuItem_Click);
-            // 
-            // portOutGuiToolStripMenuItem
-            // 
             this.portOutGuiToolStripMenuItem.Name = "portOutGuiToolStripMenuItem";
             this.portOutGuiToolStripMenuItem.Text = "Port Out GUI";
             this.portOutGuiToolStripMenuItem.Click += new System.EventHandler(this.portOutGuiToolStripMenuItem_Click);
-            // 
-            // iFGainToolStripMenuItem
-            // 
             this.iFGainToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.x0ToolStripMenuItem,
             this.x1ToolStripMenuItem,
@@ -457,57 +328,30 @@ namespace PSR_STD_GUI2
             this.x100ToolStripMenuItem});
             this.iFGainToolStripMenuItem.Name = "iFGainToolStripMenuItem";
             this.iFGainToolStripMenuItem.Text = "IF Gain";
-            // 
-            // x0ToolStripMenuItem
-            // 
             this.x0ToolStripMenuItem.Name = "x0ToolStripMenuItem";
             this.x0ToolStripMenuItem.Text = "x0";
             this.x0ToolStripMenuItem.Click += new System.EventHandler(this.ifGainToolStripMenuItem_Click);
-            // 
-            // x1ToolStripMenuItem
-            // 
             this.x1ToolStripMenuItem.Name = "x1ToolStripMenuItem";
             this.x1ToolStripMenuItem.Text = "x1";
             this.x1ToolStripMenuItem.Click += new System.EventHandler(this.ifGainToolStripMenuItem_Click);
-            // 
-            // x2ToolStripMenuItem
-            // 
             this.x2ToolStripMenuItem.Name = "x2ToolStripMenuItem";
             this.x2ToolStripMenuItem.Text = "x2";
             this.x2ToolStripMenuItem.Click += new System.EventHandler(this.ifGainToolStripMenuItem_Click);
-            // 
-            // x5ToolStripMenuItem
-            // 
             this.x5ToolStripMenuItem.Name = "x5ToolStripMenuItem";
             this.x5ToolStripMenuItem.Text = "x5";
             this.x5ToolStripMenuItem.Click += new System.EventHandler(this.ifGainToolStripMenuItem_Click);
-            // 
-            // x10ToolStripMenuItem
-            // 
             this.x10ToolStripMenuItem.Name = "x10ToolStripMenuItem";
             this.x10ToolStripMenuItem.Text = "x10";
             this.x10ToolStripMenuItem.Click += new System.EventHandler(this.ifGainToolStripMenuItem_Click);
-            // 
-            // x20ToolStripMenuItem
-            // 
             this.x20ToolStripMenuItem.Name = "x20ToolStripMenuItem";
             this.x20ToolStripMenuItem.Text = "x20";
             this.x20ToolStripMenuItem.Click += new System.EventHandler(this.ifGainToolStripMenuItem_Click);
-            // 
-            // x50ToolStripMenuItem
-            // 
             this.x50ToolStripMenuItem.Name = "x50ToolStripMenuItem";
             this.x50ToolStripMenuItem.Text = "x50";
             this.x50ToolStripMenuItem.Click += new System.EventHandler(this.ifGainToolStripMenuItem_Click);
-            // 
-            // x100ToolStripMenuItem
-            // 
             this.x100ToolStripMenuItem.Name = "x100ToolStripMenuItem";
             this.x100ToolStripMenuItem.Text = "x100";
             this.x100ToolStripMenuItem.Click += new System.EventHandler(this.ifGainToolStripMenuItem_Click);
-            // 
-            // iFGainLtc6911ToolStripMenuItem1
-            // 
             this.iFGainLtc6911ToolStripMenuItem1.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.dBToolStripMenuItemIfGain6911_0dB,
             this.dBToolStripMenuItemIfGain6911_1dB,
@@ -519,84 +363,45 @@ namespace PSR_STD_GUI2
             this.dBToolStripMenuItemIfGain6911_100dB});
             this.iFGainLtc6911ToolStripMenuItem1.Name = "iFGainLtc6911ToolStripMenuItem1";
             this.iFGainLtc6911ToolStripMenuItem1.Text = "IF Gain (LTC6911)";
-            // 
-            // dBToolStripMenuItemIfGain6911_0dB
-            // 
             this.dBToolStripMenuItemIfGain6911_0dB.Name = "dBToolStripMenuItemIfGain6911_0dB";
             this.dBToolStripMenuItemIfGain6911_0dB.Text = "0dB";
             this.dBToolStripMenuItemIfGain6911_0dB.Click += new System.EventHandler(this.ifGain6911ToolStripMenuItem_Click);
-            // 
-            // dBToolStripMenuItemIfGain6911_1dB
-            // 
             this.dBToolStripMenuItemIfGain6911_1dB.Name = "dBToolStripMenuItemIfGain6911_1dB";
             this.dBToolStripMenuItemIfGain6911_1dB.Text = "1dB";
             this.dBToolStripMenuItemIfGain6911_1dB.Click += new System.EventHandler(this.ifGain6911ToolStripMenuItem_Click);
-            // 
-            // dBToolStripMenuItemIfGain6911_2dB
-            // 
             this.dBToolStripMenuItemIfGain6911_2dB.Name = "dBToolStripMenuItemIfGain6911_2dB";
             this.dBToolStripMenuItemIfGain6911_2dB.Text = "2dB";
             this.dBToolStripMenuItemIfGain6911_2dB.Click += new System.EventHandler(this.ifGain6911ToolStripMenuItem_Click);
-            // 
-            // dBToolStripMenuItemIfGain6911_5dB
-            // 
             this.dBToolStripMenuItemIfGain6911_5dB.Name = "dBToolStripMenuItemIfGain6911_5dB";
             this.dBToolStripMenuItemIfGain6911_5dB.Text = "5dB";
             this.dBToolStripMenuItemIfGain6911_5dB.Click += new System.EventHandler(this.ifGain6911ToolStripMenuItem_Click);
-            // 
-            // dBToolStripMenuItemIfGain6911_10dB
-            // 
             this.dBToolStripMenuItemIfGain6911_10dB.Name = "dBToolStripMenuItemIfGain6911_10dB";
             this.dBToolStripMenuItemIfGain6911_10dB.Text = "10dB";
             this.dBToolStripMenuItemIfGain6911_10dB.Click += new System.EventHandler(this.ifGain6911ToolStripMenuItem_Click);
-            // 
-            // dBToolStripMenuItemIfGain6911_20dB
-            // 
             this.dBToolStripMenuItemIfGain6911_20dB.Name = "dBToolStripMenuItemIfGain6911_20dB";
             this.dBToolStripMenuItemIfGain6911_20dB.Text = "20dB";
             this.dBToolStripMenuItemIfGain6911_20dB.Click += new System.EventHandler(this.ifGain6911ToolStripMenuItem_Click);
-            // 
-            // dBToolStripMenuItemIfGain6911_50dB
-            // 
             this.dBToolStripMenuItemIfGain6911_50dB.Name = "dBToolStripMenuItemIfGain6911_50dB";
             this.dBToolStripMenuItemIfGain6911_50dB.Text = "50dB";
             this.dBToolStripMenuItemIfGain6911_50dB.Click += new System.EventHandler(this.ifGain6911ToolStripMenuItem_Click);
-            // 
-            // dBToolStripMenuItemIfGain6911_100dB
-            // 
             this.dBToolStripMenuItemIfGain6911_100dB.Name = "dBToolStripMenuItemIfGain6911_100dB";
             this.dBToolStripMenuItemIfGain6911_100dB.Text = "100dB";
             this.dBToolStripMenuItemIfGain6911_100dB.Click += new System.EventHandler(this.ifGain6911ToolStripMenuItem_Click);
-            // 
-            // iFGain4005ToolStripMenuItem
-            // 
             this.iFGain4005ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.dBToolStripMenuItem,
             this.dBToolStripMenuItem1,
             this.dBToolStripMenuItem2});
             this.iFGain4005ToolStripMenuItem.Name = "iFGain4005ToolStripMenuItem";
             this.iFGain4005ToolStripMenuItem.Text = "IF Gain (4005)";
-            // 
-            // dBToolStripMenuItem
-            // 
             this.dBToolStripMenuItem.Name = "dBToolStripMenuItem";
             this.dBToolStripMenuItem.Text = "0dB";
             this.dBToolStripMenuItem.Click += new System.EventHandler(this.ifGain4005ToolStripMenuItem_Click);
-            // 
-            // dBToolStripMenuItem1
-            // 
             this.dBToolStripMenuItem1.Name = "dBToolStripMenuItem1";
             this.dBToolStripMenuItem1.Text = "+6dB";
             this.dBToolStripMenuItem1.Click += new System.EventHandler(this.ifGain4005ToolStripMenuItem_Click);
-            // 
-            // dBToolStripMenuItem2
-            // 
             this.dBToolStripMenuItem2.Name = "dBToolStripMenuItem2";
             this.dBToolStripMenuItem2.Text = "+12dB";
             this.dBToolStripMenuItem2.Click += new System.EventHandler(this.ifGain4005ToolStripMenuItem_Click);
-            // 
-            // m162ToolStripMenuItem
-            // 
             this.m162ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.nearToolStripMenuItem,
             this.m162Gain0ToolStripMenuItem,
@@ -605,52 +410,28 @@ namespace PSR_STD_GUI2
             this.m162Gain3ToolStripMenuItem});
             this.m162ToolStripMenuItem.Name = "m162ToolStripMenuItem";
             this.m162ToolStripMenuItem.Text = "PSR162";
-            // 
-            // nearToolStripMenuItem
-            // 
             this.nearToolStripMenuItem.Name = "nearToolStripMenuItem";
             this.nearToolStripMenuItem.Text = "Near";
             this.nearToolStripMenuItem.Click += new System.EventHandler(this.nearToolStripMenuItem_Click);
-            // 
-            // m162Gain0ToolStripMenuItem
-            // 
             this.m162Gain0ToolStripMenuItem.Name = "m162Gain0ToolStripMenuItem";
             this.m162Gain0ToolStripMenuItem.Text = "Gain 0";
             this.m162Gain0ToolStripMenuItem.Click += new System.EventHandler(this.psr162GainToolStripMenuItem_Click);
-            // 
-            // m162Gain1ToolStripMenuItem
-            // 
             this.m162Gain1ToolStripMenuItem.Name = "m162Gain1ToolStripMenuItem";
             this.m162Gain1ToolStripMenuItem.Text = "Gain 1";
             this.m162Gain1ToolStripMenuItem.Click += new System.EventHandler(this.psr162GainToolStripMenuItem_Click);
-            // 
-            // m162Gain2ToolStripMenuItem
-            // 
             this.m162Gain2ToolStripMenuItem.Name = "m162Gain2ToolStripMenuItem";
             this.m162Gain2ToolStripMenuItem.Text = "Gain 2";
             this.m162Gain2ToolStripMenuItem.Click += new System.EventHandler(this.psr162GainToolStripMenuItem_Click);
-            // 
-            // m162Gain3ToolStripMenuItem
-            // 
             this.m162Gain3ToolStripMenuItem.Name = "m162Gain3ToolStripMenuItem";
             this.m162Gain3ToolStripMenuItem.Text = "Gain 3";
             this.m162Gain3ToolStripMenuItem.Click += new System.EventHandler(this.psr162GainToolStripMenuItem_Click);
-            // 
-            // nearToolStripMenuItem1
-            // 
             this.nearToolStripMenuItem1.Name = "nearToolStripMenuItem1";
             this.nearToolStripMenuItem1.Text = "Near Mode";
             this.nearToolStripMenuItem1.Click += new System.EventHandler(this.nearToolStripMenuItem_Click);
-            // 
-            // bGT24ToolStripMenuItem
-            // 
             this.bGT24ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.txPowerToolStripMenuItem1});
             this.bGT24ToolStripMenuItem.Name = "bGT24ToolStripMenuItem";
             this.bGT24ToolStripMenuItem.Text = "BGT24";
-            // 
-            // txPowerToolStripMenuItem1
-            // 
             this.txPowerToolStripMenuItem1.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.txPowerLevel0ToolStripMenuItem,
             this.txPowerLevel1ToolStripMenuItem,
@@ -658,64 +439,34 @@ namespace PSR_STD_GUI2
             this.txPowerLevel3ToolStripMenuItem});
             this.txPowerToolStripMenuItem1.Name = "txPowerToolStripMenuItem1";
             this.txPowerToolStripMenuItem1.Text = "TX Power";
-            // 
-            // txPowerLevel0ToolStripMenuItem
-            // 
             this.txPowerLevel0ToolStripMenuItem.Name = "txPowerLevel0ToolStripMenuItem";
             this.txPowerLevel0ToolStripMenuItem.Text = "Level 0";
             this.txPowerLevel0ToolStripMenuItem.Click += new System.EventHandler(this.txPowerToolStripMenuItem_Click);
-            // 
-            // txPowerLevel1ToolStripMenuItem
-            // 
             this.txPowerLevel1ToolStripMenuItem.Name = "txPowerLevel1ToolStripMenuItem";
             this.txPowerLevel1ToolStripMenuItem.Text = "Level 1";
             this.txPowerLevel1ToolStripMenuItem.Click += new System.EventHandler(this.txPowerToolStripMenuItem_Click);
-            // 
-            // txPowerLevel2ToolStripMenuItem
-            // 
             this.txPowerLevel2ToolStripMenuItem.Name = "txPowerLevel2ToolStripMenuItem";
             this.txPowerLevel2ToolStripMenuItem.Text = "Level 2";
             this.txPowerLevel2ToolStripMenuItem.Click += new System.EventHandler(this.txPowerToolStripMenuItem_Click);
-            // 
-            // txPowerLevel3ToolStripMenuItem
-            // 
             this.txPowerLevel3ToolStripMenuItem.Name = "txPowerLevel3ToolStripMenuItem";
             this.txPowerLevel3ToolStripMenuItem.Text = "Level 3";
             this.txPowerLevel3ToolStripMenuItem.Click += new System.EventHandler(this.txPowerToolStripMenuItem_Click);
-            // 
-            // freqSettingToolStripMenuItem
-            // 
             this.freqSettingToolStripMenuItem.Name = "freqSettingToolStripMenuItem";
             this.freqSettingToolStripMenuItem.Text = "Freq Setting";
-            // 
-            // bATSettingToolStripMenuItem
-            // 
             this.bATSettingToolStripMenuItem.Name = "bATSettingToolStripMenuItem";
             this.bATSettingToolStripMenuItem.Text = "BAT Setting";
-            // 
-            // toolsToolStripMenuItem
-            // 
             this.toolsToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.cSVConverterToolStripMenuItem,
             this.iFToCSVConverterToolStripMenuItem,
             this.maintenanceFskToolStripMenuItem});
             this.toolsToolStripMenuItem.Name = "toolsToolStripMenuItem";
             this.toolsToolStripMenuItem.Text = "Tools";
-            // 
-            // cSVConverterToolStripMenuItem
-            // 
             this.cSVConverterToolStripMenuItem.Name = "cSVConverterToolStripMenuItem";
             this.cSVConverterToolStripMenuItem.Text = "CSV Converter";
             this.cSVConverterToolStripMenuItem.Click += new System.EventHandler(this.cSVConverterToolStripMenuItem_Click);
-            // 
-            // iFToCSVConverterToolStripMenuItem
-            // 
             this.iFToCSVConverterToolStripMenuItem.Name = "iFToCSVConverterToolStripMenuItem";
             this.iFToCSVConverterToolStripMenuItem.Text = "IF to CSV Converter";
             this.iFToCSVConverterToolStripMenuItem.Click += new System.EventHandler(this.iFToCSVConverterToolStripMenuItem_Click);
-            // 
-            // maintenanceFskToolStripMenuItem
-            // 
             this.maintenanceFskToolStripMenuItem.Name = "maintenanceFskToolStripMenuItem";
             this.maintenanceFskToolStripMenuItem.Text = "Maintenance FSK";
             this.maintenanceFskToolStripMenuItem.Click += new System.EventHandler(this.maintenanceFskToolStripMenuItem_Click);
@@ -742,7 +493,7 @@ namespace PSR_STD_GUI2
             this.panelTop.Dock = System.Windows.Forms.DockStyle.Top;
             this.panelTop.Location = new System.Drawing.Point(0, 24);
             this.panelTop.Name = "panelTop";
-            this.panelTop.Size = new System.Drawing.Size(1024, 96);
+            this.panelTop.Size = new System.Drawing.Size(1024, 116);
             this.panelTop.TabIndex = 1;
             // 
             // labelVer
@@ -892,7 +643,7 @@ namespace PSR_STD_GUI2
             // 
             this.panelSdLog.BackColor = System.Drawing.Color.DarkSlateGray;
             this.panelSdLog.Controls.Add(this.labelSdLog);
-            this.panelSdLog.Location = new System.Drawing.Point(8, 66);
+            this.panelSdLog.Location = new System.Drawing.Point(8, 88);
             this.panelSdLog.Name = "panelSdLog";
             this.panelSdLog.Size = new System.Drawing.Size(120, 24);
             this.panelSdLog.TabIndex = 14;
@@ -909,7 +660,7 @@ namespace PSR_STD_GUI2
             // 
             // panelPhaseResetBase
             // 
-            this.panelPhaseResetBase.Location = new System.Drawing.Point(136, 66);
+            this.panelPhaseResetBase.Location = new System.Drawing.Point(136, 88);
             this.panelPhaseResetBase.Name = "panelPhaseResetBase";
             this.panelPhaseResetBase.Size = new System.Drawing.Size(120, 24);
             this.panelPhaseResetBase.TabIndex = 15;

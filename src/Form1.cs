@@ -1749,6 +1749,10 @@ namespace PSR_STD_GUI2
                 {
                     trackBarPos.Value = n;
                 }
+                if (formCam != null)
+                {
+                    formCam.moviePbSet(n - setparam.pbstartpos);
+                }
             }
             foreach (Form f in Application.OpenForms)
             {

@@ -164,7 +164,7 @@ namespace PSR_STD_GUI2
             if (isPb)
             {
                 string s = (aviReader == null) ? "No movie" : "Frame " + pbFrame;
-                e.Graphics.DrawString(s, Font, Brushes.Red, 4, 4);
+                e.Graphics.DrawString(s, Font, Brushes.Red, 4, ClientSize.Height - Font.Height - 4);
             }
         }
 

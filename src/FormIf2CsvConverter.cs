@@ -80,7 +80,7 @@ namespace PSR_STD_GUI2
 
         // .ifraw: frames 0x01, 0xB0|n, N*2 bytes ch0 (I), N*2 bytes ch1 (Q), 0x03, found as
         // IfRaw.IfRawTick finds them; N is the frame size that ends in 0x03 before the next
-        // frame's 0x01 (or the end of the data).
+        // frame's 0x01 (or before the end of the data, where no whole frame follows).
         private void writeIfRaw(byte[] data, StreamWriter sw)
         {
             int i = 0;
@@ -93,7 +93,7 @@ namespace PSR_STD_GUI2
                     for (int size = 32; size <= 2048; size *= 2)
                     {
                         int end = i + size * 4 + 4;
-                        if (end <= data.Length && data[end - 1] == 0x03 && (end == data.Length || data[end] == 0x01))
+                        if (end <= data.Length && data[end - 1] == 0x03 && (end + size * 4 + 4 > data.Length || data[end] == 0x01))
                         {
                             n = size;
                             break;

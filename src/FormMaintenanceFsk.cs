@@ -135,7 +135,11 @@ namespace PSR_STD_GUI2
             // sSend keeps the command byte for comparing against the device's ack.
             byte[] sendData = { 0xA2 };
             byte sSend = sendData[0];
-            serialComm.writeByteData(sendData);
+            if (serialComm.writeByteData(sendData) == -1)
+            {
+                MessageBox.Show("Serial Port is Closed.", "Error");
+                return;
+            }
             // Short pause between the command byte and the data frames.
             Thread.Sleep(10);
 

@@ -21,14 +21,13 @@ namespace PSR_STD_GUI2
         private string binFileName;
         public string BinFileName
         {
-            // Form1 builds paths with '\\'; the platform's separator is used (Mono: '/').
-            set { binFileName = value.Replace('\\', Path.DirectorySeparatorChar); }
+            set { binFileName = value; }
         }
 
         private string makeFileName;
         public string MakeFileName
         {
-            set { makeFileName = value.Replace('\\', Path.DirectorySeparatorChar); }
+            set { makeFileName = value; }
         }
 
         public void convBinFile()

@@ -32,8 +32,7 @@ namespace PSR_STD_GUI2
         private string binFileName;
         public string BinFileName
         {
-            // Form1 builds paths with '\\'; the platform's separator is used (Mono: '/').
-            set { binFileName = value.Replace('\\', Path.DirectorySeparatorChar); }
+            set { binFileName = value; }
         }
 
         // Layout of the log, worked out by readLayout: offset of the first record, bytes per

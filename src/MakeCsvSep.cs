@@ -30,14 +30,13 @@ namespace PSR_STD_GUI2
         private string binFileName;
         public string BinFileName
         {
-            // Form1 builds paths with '\\'; the platform's separator is used (Mono: '/').
-            set { binFileName = value.Replace('\\', Path.DirectorySeparatorChar); }
+            set { binFileName = value; }
         }
 
         private string sSaveFileNameBase;
         public string SSaveFileNameBase
         {
-            set { sSaveFileNameBase = value.Replace('\\', Path.DirectorySeparatorChar); }
+            set { sSaveFileNameBase = value; }
         }
 
         private string sSaveFileNameSuffix;

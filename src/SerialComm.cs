@@ -142,13 +142,18 @@ namespace PSR_STD_GUI2
         //**********************//
         /// <summary>
         /// Same order as IfRaw.DetectBox: c, V, g (when averaging), FFT setting. Raises setVerDisp
-        /// with the fields of the version reply, then setFft and setDetect.
+        /// with the fields of the version reply after setFft, then setDetect.
         /// </summary>
         private bool detectBox()
         {
             if (setVerDisp != null)
             {
                 setVerDisp(false, new string[2]);
+            }
+            // sizes from the settings first, so the model's own sizes set by setVerDisp stay
+            if (setFft != null)
+            {
+                setFft();
             }
             bool bRet = writeCommand(new byte[] { 0x63 });
             // a device still streaming from an earlier session may send the rest of a frame
@@ -175,10 +180,6 @@ namespace PSR_STD_GUI2
                 setVerDisp(true, stArray);
             }
             bRet = radarCommand_g() && radarCommand_fft();
-            if (bRet && (setFft != null))
-            {
-                setFft();
-            }
             if (setDetect != null)
             {
                 setDetect(bRet);
@@ -300,9 +301,12 @@ namespace PSR_STD_GUI2
             timerConnect.Enabled = serialPort.IsOpen;
         }
 
+        /// <summary>
+        /// The stream is stopped too, so a reply read directly is not mixed with frames.
+        /// </summary>
         public void removeSerialDataReceived()
         {
-            timerConnect.Enabled = false;
+            serialStopwBuffClear();
         }
 
         /// <summary>
@@ -330,8 +334,9 @@ namespace PSR_STD_GUI2
             }
             try
             {
-                int len = serialPort.BytesToRead;
-                if (len > 0)
+                int len;
+                // a pty hands over at most 4095 bytes a read: read until it is empty
+                while ((len = serialPort.BytesToRead) > 0)
                 {
                     byte[] data = new byte[len];
                     len = serialPort.Read(data, 0, len);

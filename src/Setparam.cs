@@ -57,7 +57,7 @@ namespace PSR_STD_GUI2
         public double dPhase0Can;
         public double rangeInterval = 0.1;
         public bool isXMinus;
-        public string sPbFileName = "";
+        public string sPbFileName = "log.bin";
         public string sSaveFolderName = "log";
         public int pbstartpos;
         public bool isLogDivide;
