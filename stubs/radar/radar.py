@@ -1,7 +1,7 @@
 #!/usr/bin/env python3
 # Stand-in for the radar device (not part of the program): creates a pseudo-terminal, links its
-# slave side at --link and answers the serial protocol of DESIGN.md "Serial protocol" and the
-# command table of the team contract, synthesizing frames from the --target values.
+# slave side at --link and answers the serial protocol as SerialComm, IfRaw and
+# FormMaintenanceFsk use it (commands listed in README.md), synthesizing frames from --target.
 # Standard library only.
 import argparse
 import cmath
