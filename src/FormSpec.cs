@@ -75,8 +75,9 @@ namespace PSR_STD_GUI2
                 spec = rp.DatadSPEC;
             }
             // FMCW: N bins from 0 m; FSK: Doppler bins -512..511 shown as speed
-            int n = specView == 3 ? spec.Length : Math.Min(sp.isRawNum, spec.Length);
-            double xScale = specView == 3 ? sp.fskSpeedCoef / 3.6 : sp.rangeInterval;
+            int bins = rp.SpecBinNum > 0 ? rp.SpecBinNum : sp.isRawNum;
+            int n = specView == 3 ? spec.Length : Math.Min(bins, spec.Length);
+            double xScale = specView == 3 ? sp.fskSpeedCoef / 3.6 : sp.rangeInterval * sp.isRawNum / bins;
             double xMin = specView == 3 ? -(n / 2) * xScale : 0;
             double xMax = xMin + n * xScale;
             double yMax = sp.levThreshMax;

@@ -139,9 +139,9 @@ namespace PSR_STD_GUI2
             setDataNum();
 
             timer = new System.Threading.Timer(new TimerCallback(IfRawTick));
-            // First tick fires immediately, then every 1000 ms. Ticks run on pool threads and can
-            // overlap if one takes over a second.
-            timer.Change(0, 1000);
+            // First tick fires immediately, then every 100 ms: a Linux tty holds only about 4 KB
+            // between reads. Ticks run on pool threads and can overlap if one takes too long.
+            timer.Change(0, 100);
         }
         //**********************//
         //** ストップ **//

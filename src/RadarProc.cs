@@ -37,6 +37,8 @@ namespace PSR_STD_GUI2
         public double[] DatadSPECCANRES { get; private set; } = new double[520];
         public double[] DatadSPECDEF { get; private set; } = new double[520];
         public int IsSdLogsave { get; private set; }
+        // bins of the spectrum in DatadSPEC (the GUI FFT may zero-pad the samples to more bins)
+        public int SpecBinNum { get; private set; }
         public int RawDataSize { get; set; } = 3172;
         public List<Peak> PeakList { get; private set; } = new List<Peak>();
         public RadarProcFsk getRadarProcFsk { get; private set; } = new RadarProcFsk();
@@ -239,6 +241,7 @@ namespace PSR_STD_GUI2
                 phaseBins = radarPhase;
             }
 
+            SpecBinNum = specBins.Length;
             int ns = Math.Max(520, specBins.Length);
             double[] spec = new double[ns];
             Array.Copy(specBins, spec, specBins.Length);
