@@ -411,9 +411,9 @@ namespace PSR_STD_GUI2
                                     {
                                     }
                                 }
-                                // If the bin rename failed, tfname still holds the old name, so
-                                // the .avi is looked up under that old name.
-                                string avifname = tfname.Replace(".bin", ".avi");
+                                // The .avi is looked up under the old name, whether or not the
+                                // bin rename worked.
+                                string avifname = (newDir + binFileNameBase + serialComm.SSaveFileNameSuffix).Replace(".bin", ".avi");
                                 if (File.Exists(avifname))
                                 {
                                     try

@@ -1298,6 +1298,11 @@ namespace PSR_STD_GUI2
         private void Form3dHist_setPbStartPosition()
         {
             trackBarPos.Minimum = setparam.pbstartpos;
+            // Mono's TrackBar does not pull its value up to a raised minimum
+            if (serialComm.PbCount < setparam.pbstartpos)
+            {
+                setPbPos(setparam.pbstartpos);
+            }
         }
 
         private void Form3dHist_FormClosed(object sender, FormClosedEventArgs e)

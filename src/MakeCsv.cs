@@ -96,6 +96,11 @@ namespace PSR_STD_GUI2
             using (StreamWriter sw = new StreamWriter(csvFileName))
             {
                 readLayout(fs, kind == 3);
+                // the log's own layout decides between FSK and FMCW lines
+                if ((kind != 3) && ((recSize == 16397) != (kind == 2)))
+                {
+                    kind = (recSize == 16397) ? 2 : 0;
+                }
                 fs.Seek(firstOfs, SeekOrigin.Begin);
                 byte[] rec = new byte[recSize];
                 int recNum = 0;
