@@ -11,16 +11,14 @@ namespace PSR_STD_GUI2
     static class AutoCsv
     {
         public static string SSaveFileNameBase;
-        private static string baseName;
         private static string sSaveFileName;
         private static int logNameNum;
 
         // Starts file number 0 of the current base name.
         public static void autoCsvInit()
         {
-            baseName = SSaveFileNameBase;
             logNameNum = 0;
-            sSaveFileName = baseName + logNameNum.ToString("00000000") + ".csv";
+            sSaveFileName = SSaveFileNameBase + logNameNum.ToString("00000000") + ".csv";
             Directory.CreateDirectory(Path.GetDirectoryName(sSaveFileName));
             File.Create(sSaveFileName).Close();
         }
@@ -35,7 +33,7 @@ namespace PSR_STD_GUI2
             if (setparam.isLogDivide && File.Exists(sSaveFileName) && new FileInfo(sSaveFileName).Length > (long)setparam.logSplitFileSize * 1000000)
             {
                 logNameNum++;
-                sSaveFileName = baseName + logNameNum.ToString("00000000") + ".csv";
+                sSaveFileName = SSaveFileNameBase + logNameNum.ToString("00000000") + ".csv";
             }
             string time = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss.fff", CultureInfo.InvariantCulture);
             File.AppendAllText(sSaveFileName, MakeCsv.peakLine(time, radarProc) + Environment.NewLine);

@@ -1809,7 +1809,7 @@ namespace PSR_STD_GUI2
             {
                 items[i].Checked = (i == gain);
             }
-            serialComm.sendCommand(new byte[] { isOldCmd ? (byte)0x47 : (byte)0x4B, (byte)gain });
+            serialComm.writeByteData(new byte[] { isOldCmd ? (byte)0x47 : (byte)0x4B, (byte)gain });
         }
 
         private void ifGainToolStripMenuItem_Click(object sender, EventArgs e)
@@ -1832,7 +1832,7 @@ namespace PSR_STD_GUI2
             {
                 ifGain6911List[i].Checked = (i + gain6911Ofs == setparam.IfGain6911);
             }
-            serialComm.sendCommand(new byte[] { 0x48, (byte)setparam.IfGain6911 });
+            serialComm.writeByteData(new byte[] { 0x48, (byte)setparam.IfGain6911 });
         }
 
         private void ifGain6911ToolStripMenuItem_Click(object sender, EventArgs e)
@@ -1856,7 +1856,7 @@ namespace PSR_STD_GUI2
             {
                 ((ToolStripMenuItem)m162ToolStripMenuItem.DropDownItems[i]).Checked = (i - 1 == gain);
             }
-            serialComm.sendCommand(new byte[] { 0x4A, (byte)gain });
+            serialComm.writeByteData(new byte[] { 0x4A, (byte)gain });
         }
 
         private void psr162GainToolStripMenuItem_Click(object sender, EventArgs e)
@@ -1871,7 +1871,7 @@ namespace PSR_STD_GUI2
             {
                 ((ToolStripMenuItem)txPowerToolStripMenuItem1.DropDownItems[i]).Checked = (i == txpower);
             }
-            serialComm.sendCommand(new byte[] { 0x54, (byte)txpower });
+            serialComm.writeByteData(new byte[] { 0x54, (byte)txpower });
         }
 
         private void txPowerToolStripMenuItem_Click(object sender, EventArgs e)

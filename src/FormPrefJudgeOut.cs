@@ -163,7 +163,7 @@ namespace PSR_STD_GUI2
                 data[1] = (byte)Math.Round(setparam.judgeRangeFrom);
                 data[2] = (byte)Math.Round(setparam.judgeRangeTo);
                 data[3] = (byte)setparam.judgeLevel;
-                serialComm.sendCommand(data);
+                serialComm.writeByteData(data);
             }
         }
     }

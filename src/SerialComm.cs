@@ -263,11 +263,6 @@ namespace PSR_STD_GUI2
             return data.Length;
         }
 
-        public void sendCommand(byte[] data)
-        {
-            writeByteData(data);
-        }
-
         /// <summary>
         /// One 4-byte parameter frame of the maintenance and judge commands.
         /// </summary>
