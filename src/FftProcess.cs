@@ -125,22 +125,6 @@ namespace PSR_STD_GUI2
         }
 
         /// <summary>
-        /// Spectrum in dB: 20*log10(|X[k]|/n), n = number of samples given.
-        /// </summary>
-        public double[] calcFft(double[] dataI, double[] dataQ)
-        {
-            double[] re;
-            double[] im;
-            calcFftComplex(dataI, dataQ, out re, out im);
-            double[] res = new double[re.Length];
-            for (int k = 0; k < res.Length; k++)
-            {
-                res[k] = levelDb(re[k], im[k], dataI.Length);
-            }
-            return res;
-        }
-
-        /// <summary>
         /// 20*log10(|X|/n); an exact zero gives -200 dB instead of minus infinity.
         /// </summary>
         public static double levelDb(double re, double im, int n)

@@ -1319,10 +1319,15 @@ namespace PSR_STD_GUI2
                 formSpec.setSetParam = setparam;
                 formSpec.SetRadarProc = radarProc;
                 formSpec.SpecView = 0;
-                formSpec.FormClosed += delegate { formSpec = null; };
+                formSpec.FormClosed += new FormClosedEventHandler(FormSpec_FormClosed);
                 setFormPos(formSpec, setparam.formSpecX, setparam.formSpecY);
                 formSpec.Show();
             }
+        }
+
+        private void FormSpec_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            formSpec = null;
         }
 
         private void formSpecDiffOpen()
@@ -1334,10 +1339,15 @@ namespace PSR_STD_GUI2
                 formSpecDiff.setSetParam = setparam;
                 formSpecDiff.SetRadarProc = radarProc;
                 formSpecDiff.SpecView = 1;
-                formSpecDiff.FormClosed += delegate { formSpecDiff = null; };
+                formSpecDiff.FormClosed += new FormClosedEventHandler(FormSpecDiff_FormClosed);
                 setFormPos(formSpecDiff, setparam.formSpecDiffX, setparam.formSpecDiffY);
                 formSpecDiff.Show();
             }
+        }
+
+        private void FormSpecDiff_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            formSpecDiff = null;
         }
 
         private void formMovDiffOpen()
@@ -1349,10 +1359,15 @@ namespace PSR_STD_GUI2
                 formMovDiff.setSetParam = setparam;
                 formMovDiff.SetRadarProc = radarProc;
                 formMovDiff.SpecView = 2;
-                formMovDiff.FormClosed += delegate { formMovDiff = null; };
+                formMovDiff.FormClosed += new FormClosedEventHandler(FormMovDiff_FormClosed);
                 setFormPos(formMovDiff, setparam.formMovDiffX, setparam.formMovDiffY);
                 formMovDiff.Show();
             }
+        }
+
+        private void FormMovDiff_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            formMovDiff = null;
         }
 
         private void formFskSpecOpen()
@@ -1364,10 +1379,15 @@ namespace PSR_STD_GUI2
                 formSpecFsk.setSetParam = setparam;
                 formSpecFsk.SetRadarProc = radarProc;
                 formSpecFsk.SpecView = 3;
-                formSpecFsk.FormClosed += delegate { formSpecFsk = null; };
+                formSpecFsk.FormClosed += new FormClosedEventHandler(FormSpecFsk_FormClosed);
                 setFormPos(formSpecFsk, setparam.formSpecFskX, setparam.formSpecFskY);
                 formSpecFsk.Show();
             }
+        }
+
+        private void FormSpecFsk_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            formSpecFsk = null;
         }
 
         private void formIfOpen()
@@ -1379,10 +1399,15 @@ namespace PSR_STD_GUI2
                 formIf.setSetParam = setparam;
                 formIf.SetRadarProc = radarProc;
                 formIf.IsFsk = false;
-                formIf.FormClosed += delegate { formIf = null; };
+                formIf.FormClosed += new FormClosedEventHandler(FormIf_FormClosed);
                 setFormPos(formIf, setparam.formIfX, setparam.formIfY);
                 formIf.Show();
             }
+        }
+
+        private void FormIf_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            formIf = null;
         }
 
         private void formFskIfOpen()
@@ -1394,10 +1419,15 @@ namespace PSR_STD_GUI2
                 formIfFsk.setSetParam = setparam;
                 formIfFsk.SetRadarProc = radarProc;
                 formIfFsk.IsFsk = true;
-                formIfFsk.FormClosed += delegate { formIfFsk = null; };
+                formIfFsk.FormClosed += new FormClosedEventHandler(FormIfFsk_FormClosed);
                 setFormPos(formIfFsk, setparam.formIfFskX, setparam.formIfFskY);
                 formIfFsk.Show();
             }
+        }
+
+        private void FormIfFsk_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            formIfFsk = null;
         }
 
         private void formRangeOpen()
@@ -1409,10 +1439,15 @@ namespace PSR_STD_GUI2
                 formRange.setSetParam = setparam;
                 formRange.SetRadarProc = radarProc;
                 formRange.setLabel(0);
-                formRange.FormClosed += delegate { formRange = null; };
+                formRange.FormClosed += new FormClosedEventHandler(FormRange_FormClosed);
                 setFormPos(formRange, setparam.formRangeX, setparam.formRangeY);
                 formRange.Show();
             }
+        }
+
+        private void FormRange_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            formRange = null;
         }
 
         private void formLevelOpen()
@@ -1424,10 +1459,15 @@ namespace PSR_STD_GUI2
                 formLevel.setSetParam = setparam;
                 formLevel.SetRadarProc = radarProc;
                 formLevel.setLabel(1);
-                formLevel.FormClosed += delegate { formLevel = null; };
+                formLevel.FormClosed += new FormClosedEventHandler(FormLevel_FormClosed);
                 setFormPos(formLevel, setparam.formLevelX, setparam.formLevelY);
                 formLevel.Show();
             }
+        }
+
+        private void FormLevel_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            formLevel = null;
         }
 
         private void formTargetOpen()
@@ -1439,10 +1479,15 @@ namespace PSR_STD_GUI2
                 formTarget.setSetParam = setparam;
                 formTarget.SetRadarProc = radarProc;
                 formTarget.TargetView = 0;
-                formTarget.FormClosed += delegate { formTarget = null; };
+                formTarget.FormClosed += new FormClosedEventHandler(FormTarget_FormClosed);
                 setFormPos(formTarget, setparam.formTargetX, setparam.formTargetY);
                 formTarget.Show();
             }
+        }
+
+        private void FormTarget_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            formTarget = null;
         }
 
         private void formTargetFskOpen()
@@ -1454,10 +1499,15 @@ namespace PSR_STD_GUI2
                 formTargetFsk.setSetParam = setparam;
                 formTargetFsk.SetRadarProc = radarProc;
                 formTargetFsk.TargetView = 1;
-                formTargetFsk.FormClosed += delegate { formTargetFsk = null; };
+                formTargetFsk.FormClosed += new FormClosedEventHandler(FormTargetFsk_FormClosed);
                 setFormPos(formTargetFsk, setparam.formTargetFskX, setparam.formTargetFskY);
                 formTargetFsk.Show();
             }
+        }
+
+        private void FormTargetFsk_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            formTargetFsk = null;
         }
 
         private void formInfoOpen()
@@ -1469,10 +1519,15 @@ namespace PSR_STD_GUI2
                 formInfo.setSetParam = setparam;
                 formInfo.SetRadarProc = radarProc;
                 formInfo.TargetView = 2;
-                formInfo.FormClosed += delegate { formInfo = null; };
+                formInfo.FormClosed += new FormClosedEventHandler(FormInfo_FormClosed);
                 setFormPos(formInfo, setparam.formInfoX, setparam.formInfoY);
                 formInfo.Show();
             }
+        }
+
+        private void FormInfo_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            formInfo = null;
         }
 
         private void formSliderOpen()
@@ -1482,10 +1537,15 @@ namespace PSR_STD_GUI2
                 formSlider = new FormSlider();
                 formSlider.MdiParent = this;
                 formSlider.setSetParam = setparam;
-                formSlider.FormClosed += delegate { formSlider = null; };
+                formSlider.FormClosed += new FormClosedEventHandler(FormSlider_FormClosed);
                 setFormPos(formSlider, setparam.formSliderX, setparam.formSliderY);
                 formSlider.Show();
             }
+        }
+
+        private void FormSlider_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            formSlider = null;
         }
 
         private void formJudgeOpen()
@@ -1496,10 +1556,15 @@ namespace PSR_STD_GUI2
                 formJudge.MdiParent = this;
                 formJudge.setSetParam = setparam;
                 formJudge.SetRadarProc = radarProc;
-                formJudge.FormClosed += delegate { formJudge = null; };
+                formJudge.FormClosed += new FormClosedEventHandler(FormJudge_FormClosed);
                 setFormPos(formJudge, setparam.formJudgeX, setparam.formJudgeY);
                 formJudge.Show();
             }
+        }
+
+        private void FormJudge_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            formJudge = null;
         }
 
 
@@ -1512,10 +1577,15 @@ namespace PSR_STD_GUI2
                 formComm.setSetParam = setparam;
                 formComm.commConnect += new FormPrefComm.commConnectHandler(FormPrefComm_commConnect);
                 formComm.commDisconnect += new FormPrefComm.commDisconnectHandler(FormPrefComm_commDisconnect);
-                formComm.FormClosed += delegate { formComm = null; };
+                formComm.FormClosed += new FormClosedEventHandler(FormComm_FormClosed);
                 setFormPos(formComm, setparam.formCommX, setparam.formCommY);
                 formComm.Show();
             }
+        }
+
+        private void FormComm_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            formComm = null;
         }
 
         private void formFskCommOpen()
@@ -1527,10 +1597,15 @@ namespace PSR_STD_GUI2
                 formCommFsk.setSetParam = setparam;
                 formCommFsk.commConnect += new FormPrefComm.commConnectHandler(FormPrefComm_commConnect);
                 formCommFsk.commDisconnect += new FormPrefComm.commDisconnectHandler(FormPrefComm_commDisconnect);
-                formCommFsk.FormClosed += delegate { formCommFsk = null; };
+                formCommFsk.FormClosed += new FormClosedEventHandler(FormCommFsk_FormClosed);
                 setFormPos(formCommFsk, setparam.formCommFskX, setparam.formCommFskY);
                 formCommFsk.Show();
             }
+        }
+
+        private void FormCommFsk_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            formCommFsk = null;
         }
 
         /// <summary>
@@ -1548,13 +1623,18 @@ namespace PSR_STD_GUI2
                 formHist.setTrim = trim;
                 formHist.MyNum = 0;
                 formHist.setSerialComm = serialComm;
-                formHist.FormClosed += delegate { formHist = null; };
+                formHist.FormClosed += new FormClosedEventHandler(FormHist_FormClosed);
                 formHist.setPbStartPosition += new Form3dHist.setPbStartPositionHandler(Form3dHist_setPbStartPosition);
                 formHist.initHistData();
                 formHist.Datanum = maxcount;
                 setFormPos(formHist, setparam.formHistX, setparam.formHistY);
                 formHist.Show();
             }
+        }
+
+        private void FormHist_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            formHist = null;
         }
 
         /// <summary>
@@ -1576,8 +1656,13 @@ namespace PSR_STD_GUI2
             if (formHistFmcwRange == null)
             {
                 formHistFmcwRange = formHistLineOpen(0, setparam.formHistFmcwRangeX, setparam.formHistFmcwRangeY);
-                formHistFmcwRange.FormClosed += delegate { formHistFmcwRange = null; };
+                formHistFmcwRange.FormClosed += new FormClosedEventHandler(FormHistFmcwRange_FormClosed);
             }
+        }
+
+        private void FormHistFmcwRange_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            formHistFmcwRange = null;
         }
 
         private void formHistFmcwAngleOpen()
@@ -1585,8 +1670,13 @@ namespace PSR_STD_GUI2
             if (formHistFmcwAngle == null)
             {
                 formHistFmcwAngle = formHistLineOpen(2, setparam.formHistFmcwAngleX, setparam.formHistFmcwAngleY);
-                formHistFmcwAngle.FormClosed += delegate { formHistFmcwAngle = null; };
+                formHistFmcwAngle.FormClosed += new FormClosedEventHandler(FormHistFmcwAngle_FormClosed);
             }
+        }
+
+        private void FormHistFmcwAngle_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            formHistFmcwAngle = null;
         }
 
         private void formHistFskRangeOpen()
@@ -1594,8 +1684,13 @@ namespace PSR_STD_GUI2
             if (formHistFskRange == null)
             {
                 formHistFskRange = formHistLineOpen(0, setparam.formHistFskRangeX, setparam.formHistFskRangeY);
-                formHistFskRange.FormClosed += delegate { formHistFskRange = null; };
+                formHistFskRange.FormClosed += new FormClosedEventHandler(FormHistFskRange_FormClosed);
             }
+        }
+
+        private void FormHistFskRange_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            formHistFskRange = null;
         }
 
         private void formHistFskAngleOpen()
@@ -1603,8 +1698,13 @@ namespace PSR_STD_GUI2
             if (formHistFskAngle == null)
             {
                 formHistFskAngle = formHistLineOpen(2, setparam.formHistFskAngleX, setparam.formHistFskAngleY);
-                formHistFskAngle.FormClosed += delegate { formHistFskAngle = null; };
+                formHistFskAngle.FormClosed += new FormClosedEventHandler(FormHistFskAngle_FormClosed);
             }
+        }
+
+        private void FormHistFskAngle_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            formHistFskAngle = null;
         }
 
         private void formHistFskSpeedOpen()
@@ -1612,8 +1712,13 @@ namespace PSR_STD_GUI2
             if (formHistFskSpeed == null)
             {
                 formHistFskSpeed = formHistLineOpen(3, setparam.formHistFskSpeedX, setparam.formHistFskSpeedY);
-                formHistFskSpeed.FormClosed += delegate { formHistFskSpeed = null; };
+                formHistFskSpeed.FormClosed += new FormClosedEventHandler(FormHistFskSpeed_FormClosed);
             }
+        }
+
+        private void FormHistFskSpeed_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            formHistFskSpeed = null;
         }
 
         private void formHistFskLevelOpen()
@@ -1621,8 +1726,13 @@ namespace PSR_STD_GUI2
             if (formHistFskLevel == null)
             {
                 formHistFskLevel = formHistLineOpen(1, setparam.formHistFskLevelX, setparam.formHistFskLevelY);
-                formHistFskLevel.FormClosed += delegate { formHistFskLevel = null; };
+                formHistFskLevel.FormClosed += new FormClosedEventHandler(FormHistFskLevel_FormClosed);
             }
+        }
+
+        private void FormHistFskLevel_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            formHistFskLevel = null;
         }
 
         /// <summary>
@@ -1639,10 +1749,15 @@ namespace PSR_STD_GUI2
                 formPortOutGui.setSerialComm = serialComm;
                 formPortOutGui.IsModeGui = true;
                 formPortOutGui.FormParent = this;
-                formPortOutGui.FormClosed += delegate { formPortOutGui = null; };
+                formPortOutGui.FormClosed += new FormClosedEventHandler(FormPortOutGui_FormClosed);
                 setFormPos(formPortOutGui, setparam.formPortOutGuiX, setparam.formPortOutGuiY);
                 formPortOutGui.Show();
             }
+        }
+
+        private void FormPortOutGui_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            formPortOutGui = null;
         }
 
         private void formMaintenanceFskOpen()
@@ -1653,9 +1768,14 @@ namespace PSR_STD_GUI2
                 formMaintenanceFsk.MdiParent = this;
                 formMaintenanceFsk.setSetParam = setparam;
                 formMaintenanceFsk.setSerialComm = serialComm;
-                formMaintenanceFsk.FormClosed += delegate { formMaintenanceFsk = null; };
+                formMaintenanceFsk.FormClosed += new FormClosedEventHandler(FormMaintenanceFsk_FormClosed);
                 formMaintenanceFsk.Show();
             }
+        }
+
+        private void FormMaintenanceFsk_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            formMaintenanceFsk = null;
         }
 
         private void FormPrefJudgeOut_FormClosed(object sender, FormClosedEventArgs e)
@@ -1907,37 +2027,164 @@ namespace PSR_STD_GUI2
             disconnectProc();
         }
 
-        private void specToolStripMenuItem_Click(object sender, EventArgs e) { formSpecOpen(); }
-        private void specDiffToolStripMenuItem_Click(object sender, EventArgs e) { formSpecDiffOpen(); }
-        private void movDiffToolStripMenuItem_Click(object sender, EventArgs e) { formMovDiffOpen(); }
-        private void ifToolStripMenuItem_Click(object sender, EventArgs e) { formIfOpen(); }
-        private void rangeToolStripMenuItem_Click(object sender, EventArgs e) { formRangeOpen(); }
-        private void levelToolStripMenuItem_Click(object sender, EventArgs e) { formLevelOpen(); }
-        private void hist3dToolStripMenuItem_Click(object sender, EventArgs e) { form3dHistOpen(); }
-        private void histToolStripMenuItem_Click(object sender, EventArgs e) { formHistOpen(); }
-        private void histFmcwRangeToolStripMenuItem_Click(object sender, EventArgs e) { formHistFmcwRangeOpen(); }
-        private void histFmcwAngleToolStripMenuItem_Click(object sender, EventArgs e) { formHistFmcwAngleOpen(); }
-        private void fskSpecToolStripMenuItem_Click(object sender, EventArgs e) { formFskSpecOpen(); }
-        private void fskIfToolStripMenuItem_Click(object sender, EventArgs e) { formFskIfOpen(); }
-        private void fskRangeToolStripMenuItem_Click(object sender, EventArgs e) { formFskRangeOpen(); }
-        private void fskLevelToolStripMenuItem_Click(object sender, EventArgs e) { formFskLevelOpen(); }
-        private void fskSpeedToolStripMenuItem_Click(object sender, EventArgs e) { formFskSpeedOpen(); }
-        private void fskAngleToolStripMenuItem_Click(object sender, EventArgs e) { formFskAngleOpen(); }
-        private void fskTargetToolStripMenuItem_Click(object sender, EventArgs e) { formTargetFskOpen(); }
-        private void histFskRangeToolStripMenuItem_Click(object sender, EventArgs e) { formHistFskRangeOpen(); }
-        private void histFskAngleToolStripMenuItem_Click(object sender, EventArgs e) { formHistFskAngleOpen(); }
-        private void histFskSpeedToolStripMenuItem_Click(object sender, EventArgs e) { formHistFskSpeedOpen(); }
-        private void histFskLevelToolStripMenuItem_Click(object sender, EventArgs e) { formHistFskLevelOpen(); }
-        private void hist3dFskRangeToolStripMenuItem_Click(object sender, EventArgs e) { form3dHistFskRangeOpen(); }
-        private void hist3dFskAngleToolStripMenuItem_Click(object sender, EventArgs e) { form3dHistFskAngleOpen(); }
-        private void ppiToolStripMenuItem_Click(object sender, EventArgs e) { formPpiOpen(); }
-        private void levelMeterToolStripMenuItem_Click(object sender, EventArgs e) { formLevelMeterOpen(); }
-        private void camToolStripMenuItem_Click(object sender, EventArgs e) { formcamOpen(); }
-        private void judgeToolStripMenuItem_Click(object sender, EventArgs e) { formJudgeOpen(); }
-        private void commSettingToolStripMenuItem_Click(object sender, EventArgs e) { formCommOpen(); }
-        private void fskCommSettingToolStripMenuItem_Click(object sender, EventArgs e) { formFskCommOpen(); }
-        private void judgeOutToolStripMenuItem_Click(object sender, EventArgs e) { formPrefJudgeOutOpen(); }
-        private void portOutGuiToolStripMenuItem_Click(object sender, EventArgs e) { formPortOutGuiOpen(); }
-        private void maintenanceFskToolStripMenuItem_Click(object sender, EventArgs e) { formMaintenanceFskOpen(); }
+        private void specToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            formSpecOpen();
+        }
+
+        private void specDiffToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            formSpecDiffOpen();
+        }
+
+        private void movDiffToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            formMovDiffOpen();
+        }
+
+        private void ifToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            formIfOpen();
+        }
+
+        private void rangeToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            formRangeOpen();
+        }
+
+        private void levelToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            formLevelOpen();
+        }
+
+        private void hist3dToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            form3dHistOpen();
+        }
+
+        private void histToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            formHistOpen();
+        }
+
+        private void histFmcwRangeToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            formHistFmcwRangeOpen();
+        }
+
+        private void histFmcwAngleToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            formHistFmcwAngleOpen();
+        }
+
+        private void fskSpecToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            formFskSpecOpen();
+        }
+
+        private void fskIfToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            formFskIfOpen();
+        }
+
+        private void fskRangeToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            formFskRangeOpen();
+        }
+
+        private void fskLevelToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            formFskLevelOpen();
+        }
+
+        private void fskSpeedToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            formFskSpeedOpen();
+        }
+
+        private void fskAngleToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            formFskAngleOpen();
+        }
+
+        private void fskTargetToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            formTargetFskOpen();
+        }
+
+        private void histFskRangeToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            formHistFskRangeOpen();
+        }
+
+        private void histFskAngleToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            formHistFskAngleOpen();
+        }
+
+        private void histFskSpeedToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            formHistFskSpeedOpen();
+        }
+
+        private void histFskLevelToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            formHistFskLevelOpen();
+        }
+
+        private void hist3dFskRangeToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            form3dHistFskRangeOpen();
+        }
+
+        private void hist3dFskAngleToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            form3dHistFskAngleOpen();
+        }
+
+        private void ppiToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            formPpiOpen();
+        }
+
+        private void levelMeterToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            formLevelMeterOpen();
+        }
+
+        private void camToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            formcamOpen();
+        }
+
+        private void judgeToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            formJudgeOpen();
+        }
+
+        private void commSettingToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            formCommOpen();
+        }
+
+        private void fskCommSettingToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            formFskCommOpen();
+        }
+
+        private void judgeOutToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            formPrefJudgeOutOpen();
+        }
+
+        private void portOutGuiToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            formPortOutGuiOpen();
+        }
+
+        private void maintenanceFskToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            formMaintenanceFskOpen();
+        }
     }
 }

@@ -76,7 +76,7 @@ namespace PSR_STD_GUI2
             aviWriter = writer;
         }
 
-        // 1フレーム追加: a new camera picture is taken, shown and stored.
+        // One frame more: a new camera picture is taken, shown and stored.
         public void addFrame()
         {
             if (aviWriter == null)
@@ -98,7 +98,7 @@ namespace PSR_STD_GUI2
             }
         }
 
-        // PB開始: opens the movie beside the played log (same name, .avi).
+        // Playback start: opens the movie beside the played log (same name, .avi).
         public void moviePbInit()
         {
             endPb();

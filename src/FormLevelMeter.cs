@@ -92,7 +92,10 @@ namespace PSR_STD_GUI2
         private void mdiToolStripMenuItem_Click(object sender, EventArgs e)
         {
             setparam.isFormLevelMeterMdi = !setparam.isFormLevelMeterMdi;
-            reqReopenForm?.Invoke();
+            if (reqReopenForm != null)
+            {
+                reqReopenForm();
+            }
         }
     }
 }

@@ -106,7 +106,10 @@ namespace PSR_STD_GUI2
         private void mdiToolStripMenuItem_Click(object sender, EventArgs e)
         {
             setparam.isFormPpiMdi = !setparam.isFormPpiMdi;
-            reqReopenForm?.Invoke();
+            if (reqReopenForm != null)
+            {
+                reqReopenForm();
+            }
         }
     }
 }

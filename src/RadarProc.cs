@@ -28,20 +28,73 @@ namespace PSR_STD_GUI2
         private const int FskNum = 1024;
         private const double LightSpeed = 3e8;
 
-        public double[] DatadIF1I { get; private set; } = new double[2048];
-        public double[] DatadIF1Q { get; private set; } = new double[2048];
-        public double[] DatadIF2I { get; private set; } = new double[2048];
-        public double[] DatadIF2Q { get; private set; } = new double[2048];
-        public double[] DatadSPEC { get; private set; } = new double[520];
-        public double[] DatadSPECCAN { get; private set; } = new double[520];
-        public double[] DatadSPECCANRES { get; private set; } = new double[520];
-        public double[] DatadSPECDEF { get; private set; } = new double[520];
-        public int IsSdLogsave { get; private set; }
+        private double[] datadIF1I = new double[2048];
+        public double[] DatadIF1I
+        {
+            get { return datadIF1I; }
+            private set { datadIF1I = value; }
+        }
+        private double[] datadIF1Q = new double[2048];
+        public double[] DatadIF1Q
+        {
+            get { return datadIF1Q; }
+            private set { datadIF1Q = value; }
+        }
+        private double[] datadSPEC = new double[520];
+        public double[] DatadSPEC
+        {
+            get { return datadSPEC; }
+            private set { datadSPEC = value; }
+        }
+        private double[] datadSPECCAN = new double[520];
+        public double[] DatadSPECCAN
+        {
+            get { return datadSPECCAN; }
+            private set { datadSPECCAN = value; }
+        }
+        private double[] datadSPECCANRES = new double[520];
+        public double[] DatadSPECCANRES
+        {
+            get { return datadSPECCANRES; }
+            private set { datadSPECCANRES = value; }
+        }
+        private double[] datadSPECDEF = new double[520];
+        public double[] DatadSPECDEF
+        {
+            get { return datadSPECDEF; }
+            private set { datadSPECDEF = value; }
+        }
+        private int isSdLogsave;
+        public int IsSdLogsave
+        {
+            get { return isSdLogsave; }
+            private set { isSdLogsave = value; }
+        }
         // bins of the spectrum in DatadSPEC (the GUI FFT may zero-pad the samples to more bins)
-        public int SpecBinNum { get; private set; }
-        public int RawDataSize { get; set; } = 3172;
-        public List<Peak> PeakList { get; private set; } = new List<Peak>();
-        public RadarProcFsk getRadarProcFsk { get; private set; } = new RadarProcFsk();
+        private int specBinNum;
+        public int SpecBinNum
+        {
+            get { return specBinNum; }
+            private set { specBinNum = value; }
+        }
+        private int rawDataSize = 3172;
+        public int RawDataSize
+        {
+            get { return rawDataSize; }
+            set { rawDataSize = value; }
+        }
+        private List<Peak> peakList = new List<Peak>();
+        public List<Peak> PeakList
+        {
+            get { return peakList; }
+            private set { peakList = value; }
+        }
+        private RadarProcFsk radarProcFsk = new RadarProcFsk();
+        public RadarProcFsk getRadarProcFsk
+        {
+            get { return radarProcFsk; }
+            private set { radarProcFsk = value; }
+        }
 
         // FFT of the FSK channels (1024 points)
         private FftProcess fftFsk;
@@ -109,8 +162,6 @@ namespace PSR_STD_GUI2
             int ns = Math.Max(520, n);
             DatadIF1I = new double[n];
             DatadIF1Q = new double[n];
-            DatadIF2I = new double[n];
-            DatadIF2Q = new double[n];
             DatadSPEC = new double[ns];
             DatadSPECCAN = new double[ns];
             DatadSPECCANRES = new double[ns];
@@ -284,8 +335,6 @@ namespace PSR_STD_GUI2
             IsSdLogsave = data[3];
             DatadIF1I = if1I;
             DatadIF1Q = if1Q;
-            DatadIF2I = if2I;
-            DatadIF2Q = if2Q;
             DatadSPEC = spec;
             DatadSPECCANRES = canRes;
             DatadSPECDEF = def;
@@ -372,8 +421,6 @@ namespace PSR_STD_GUI2
 
             DatadIF1I = ch[0];
             DatadIF1Q = ch[1];
-            DatadIF2I = ch[2];
-            DatadIF2Q = ch[3];
             setFskResult(peaks, spec);
         }
 

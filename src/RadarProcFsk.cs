@@ -8,9 +8,19 @@ namespace PSR_STD_GUI2
     /// </summary>
     public class RadarProcFsk
     {
-        public List<PeakFsk> PeakFskList { get; internal set; } = new List<PeakFsk>();
+        private List<PeakFsk> peakFskList = new List<PeakFsk>();
+        public List<PeakFsk> PeakFskList
+        {
+            get { return peakFskList; }
+            internal set { peakFskList = value; }
+        }
         // f1-ant1 spectrum in dB, FFT order: index i is Doppler bin i below 512, i - 1024 above
-        public double[] DatadSPECFsk { get; internal set; } = new double[1024];
+        private double[] datadSPECFsk = new double[1024];
+        public double[] DatadSPECFsk
+        {
+            get { return datadSPECFsk; }
+            internal set { datadSPECFsk = value; }
+        }
     }
 
     public class PeakFsk

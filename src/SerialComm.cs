@@ -26,15 +26,27 @@ namespace PSR_STD_GUI2
         public event checkRawDataSizeHandler checkRawDataSize;
 
         private Setparam setparam;
-        public Setparam setSetParam { set { setparam = value; } }
+        public Setparam setSetParam
+        {
+            set { setparam = value; }
+        }
         private RadarProc radarProc;
-        public RadarProc SetRadarProc { set { radarProc = value; } }
+        public RadarProc SetRadarProc
+        {
+            set { radarProc = value; }
+        }
 
         private SerialPort serialPort = new SerialPort();
-        public SerialPort GetSerialPort { get { return serialPort; } }
+        public SerialPort GetSerialPort
+        {
+            get { return serialPort; }
+        }
         // Mono never raises SerialPort.DataReceived, so the port is polled from this UI-thread timer.
         private System.Windows.Forms.Timer timerConnect = new System.Windows.Forms.Timer();
-        public System.Windows.Forms.Timer TimerConnect { get { return timerConnect; } }
+        public System.Windows.Forms.Timer TimerConnect
+        {
+            get { return timerConnect; }
+        }
 
         // bytes received but not yet cut into frames
         private byte[] rxBuf = new byte[0];
@@ -48,20 +60,82 @@ namespace PSR_STD_GUI2
         private bool reqSdLog;
         private bool reqSdLogStop;
 
-        public byte[] BctgRaw { set; get; }
-        public int CmdFBuf { set; get; } = 0x46;
-        public bool IsModel4005 { set; get; }
-        public bool IsNewCommandInh { set; get; }
-        public bool IsParamCommanNew { set; get; }
-        public bool IsSdLogCmd { set { reqSdLog = value; } }
-        public bool IsSdLogStopCmd { set { reqSdLogStop = value; } }
-        public bool Is_save_mode { get; set; }
-        public int LogNameNum { get; set; }
-        public int Req_command_4005ifgain { set { req4005IfGain = value; } }
-        public bool Req_command_nearmode { set { reqNearMode = value; } }
-        public string SSaveFileName { get; set; }
-        public string SSaveFileNameBase { get; set; }
-        public string SSaveFileNameSuffix { get; set; }
+        private byte[] bctgRaw;
+        public byte[] BctgRaw
+        {
+            get { return bctgRaw; }
+            set { bctgRaw = value; }
+        }
+        private int cmdFBuf = 0x46;
+        public int CmdFBuf
+        {
+            get { return cmdFBuf; }
+            set { cmdFBuf = value; }
+        }
+        private bool isModel4005;
+        public bool IsModel4005
+        {
+            get { return isModel4005; }
+            set { isModel4005 = value; }
+        }
+        private bool isNewCommandInh;
+        public bool IsNewCommandInh
+        {
+            get { return isNewCommandInh; }
+            set { isNewCommandInh = value; }
+        }
+        private bool isParamCommanNew;
+        public bool IsParamCommanNew
+        {
+            get { return isParamCommanNew; }
+            set { isParamCommanNew = value; }
+        }
+        public bool IsSdLogCmd
+        {
+            set { reqSdLog = value; }
+        }
+        public bool IsSdLogStopCmd
+        {
+            set { reqSdLogStop = value; }
+        }
+        private bool is_save_mode;
+        public bool Is_save_mode
+        {
+            get { return is_save_mode; }
+            set { is_save_mode = value; }
+        }
+        private int logNameNum;
+        public int LogNameNum
+        {
+            get { return logNameNum; }
+            set { logNameNum = value; }
+        }
+        public int Req_command_4005ifgain
+        {
+            set { req4005IfGain = value; }
+        }
+        public bool Req_command_nearmode
+        {
+            set { reqNearMode = value; }
+        }
+        private string sSaveFileName;
+        public string SSaveFileName
+        {
+            get { return sSaveFileName; }
+            set { sSaveFileName = value; }
+        }
+        private string sSaveFileNameBase;
+        public string SSaveFileNameBase
+        {
+            get { return sSaveFileNameBase; }
+            set { sSaveFileNameBase = value; }
+        }
+        private string sSaveFileNameSuffix;
+        public string SSaveFileNameSuffix
+        {
+            get { return sSaveFileNameSuffix; }
+            set { sSaveFileNameSuffix = value; }
+        }
 
         public SerialComm()
         {
