@@ -188,6 +188,7 @@ namespace PSR_STD_GUI2
                     if (fskSeamless == null)
                     {
                         fskSeamless = new FskSeamless();
+                        fskSeamless.setSetParam = setparam;
                     }
                     fskSeamless.StartDt = dt;
                     timer1.Enabled = false;
@@ -390,6 +391,7 @@ namespace PSR_STD_GUI2
                                     {
                                         string newname = newDir + newbinName + "_" + num.ToString("00000000") + serialComm.SSaveFileNameSuffix;
                                         File.Move(tfname, newname);
+                                        serialComm.SSaveFileName = newname;
                                     }
                                     catch (Exception ex)
                                     {
@@ -427,8 +429,8 @@ namespace PSR_STD_GUI2
 
                                     }
                                 }
-                                // For unsplit logs, the saved file name is updated so that the CSV
-                                // step below reads the renamed file.
+                                // The saved file name is updated so that the CSV step below reads
+                                // the renamed file.
                                 serialComm.SSaveFileName = tfname;
                             }
                         }

@@ -327,6 +327,7 @@ namespace PSR_STD_GUI2
             this.x50ToolStripMenuItem,
             this.x100ToolStripMenuItem});
             this.iFGainToolStripMenuItem.Name = "iFGainToolStripMenuItem";
+            this.iFGainToolStripMenuItem.Visible = false;
             this.iFGainToolStripMenuItem.Text = "IF Gain";
             this.x0ToolStripMenuItem.Name = "x0ToolStripMenuItem";
             this.x0ToolStripMenuItem.Text = "x0";
@@ -362,6 +363,7 @@ namespace PSR_STD_GUI2
             this.dBToolStripMenuItemIfGain6911_50dB,
             this.dBToolStripMenuItemIfGain6911_100dB});
             this.iFGainLtc6911ToolStripMenuItem1.Name = "iFGainLtc6911ToolStripMenuItem1";
+            this.iFGainLtc6911ToolStripMenuItem1.Visible = false;
             this.iFGainLtc6911ToolStripMenuItem1.Text = "IF Gain (LTC6911)";
             this.dBToolStripMenuItemIfGain6911_0dB.Name = "dBToolStripMenuItemIfGain6911_0dB";
             this.dBToolStripMenuItemIfGain6911_0dB.Text = "0dB";
@@ -392,6 +394,7 @@ namespace PSR_STD_GUI2
             this.dBToolStripMenuItem1,
             this.dBToolStripMenuItem2});
             this.iFGain4005ToolStripMenuItem.Name = "iFGain4005ToolStripMenuItem";
+            this.iFGain4005ToolStripMenuItem.Visible = false;
             this.iFGain4005ToolStripMenuItem.Text = "IF Gain (4005)";
             this.dBToolStripMenuItem.Name = "dBToolStripMenuItem";
             this.dBToolStripMenuItem.Text = "0dB";
@@ -409,6 +412,7 @@ namespace PSR_STD_GUI2
             this.m162Gain2ToolStripMenuItem,
             this.m162Gain3ToolStripMenuItem});
             this.m162ToolStripMenuItem.Name = "m162ToolStripMenuItem";
+            this.m162ToolStripMenuItem.Visible = false;
             this.m162ToolStripMenuItem.Text = "PSR162";
             this.nearToolStripMenuItem.Name = "nearToolStripMenuItem";
             this.nearToolStripMenuItem.Text = "Near";
@@ -426,11 +430,13 @@ namespace PSR_STD_GUI2
             this.m162Gain3ToolStripMenuItem.Text = "Gain 3";
             this.m162Gain3ToolStripMenuItem.Click += new System.EventHandler(this.psr162GainToolStripMenuItem_Click);
             this.nearToolStripMenuItem1.Name = "nearToolStripMenuItem1";
+            this.nearToolStripMenuItem1.Visible = false;
             this.nearToolStripMenuItem1.Text = "Near Mode";
             this.nearToolStripMenuItem1.Click += new System.EventHandler(this.nearToolStripMenuItem_Click);
             this.bGT24ToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.txPowerToolStripMenuItem1});
             this.bGT24ToolStripMenuItem.Name = "bGT24ToolStripMenuItem";
+            this.bGT24ToolStripMenuItem.Visible = false;
             this.bGT24ToolStripMenuItem.Text = "BGT24";
             this.txPowerToolStripMenuItem1.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.txPowerLevel0ToolStripMenuItem,
@@ -438,6 +444,7 @@ namespace PSR_STD_GUI2
             this.txPowerLevel2ToolStripMenuItem,
             this.txPowerLevel3ToolStripMenuItem});
             this.txPowerToolStripMenuItem1.Name = "txPowerToolStripMenuItem1";
+            this.txPowerToolStripMenuItem1.Visible = false;
             this.txPowerToolStripMenuItem1.Text = "TX Power";
             this.txPowerLevel0ToolStripMenuItem.Name = "txPowerLevel0ToolStripMenuItem";
             this.txPowerLevel0ToolStripMenuItem.Text = "Level 0";
@@ -452,8 +459,10 @@ namespace PSR_STD_GUI2
             this.txPowerLevel3ToolStripMenuItem.Text = "Level 3";
             this.txPowerLevel3ToolStripMenuItem.Click += new System.EventHandler(this.txPowerToolStripMenuItem_Click);
             this.freqSettingToolStripMenuItem.Name = "freqSettingToolStripMenuItem";
+            this.freqSettingToolStripMenuItem.Visible = false;
             this.freqSettingToolStripMenuItem.Text = "Freq Setting";
             this.bATSettingToolStripMenuItem.Name = "bATSettingToolStripMenuItem";
+            this.bATSettingToolStripMenuItem.Visible = false;
             this.bATSettingToolStripMenuItem.Text = "BAT Setting";
             this.toolsToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.cSVConverterToolStripMenuItem,
@@ -532,7 +541,6 @@ namespace PSR_STD_GUI2
             // buttonStop
             // 
             this.buttonStop.BackColor = System.Drawing.SystemColors.Control;
-            this.buttonStop.Enabled = false;
             this.buttonStop.Location = new System.Drawing.Point(392, 4);
             this.buttonStop.Name = "buttonStop";
             this.buttonStop.Size = new System.Drawing.Size(64, 28);

@@ -84,7 +84,7 @@ namespace PSR_STD_GUI2
 
         private string setparamFileName
         {
-            get { return Path.Combine(Application.StartupPath, "setparam.xml"); }
+            get { return Path.Combine(sCurrentDir, "setparam.xml"); }
         }
 
         /// <summary>
@@ -851,6 +851,7 @@ namespace PSR_STD_GUI2
                 formPrefJudgeOut.SetRadarProc = radarProc;
                 formPrefJudgeOut.setSerialComm = serialComm;
                 formPrefJudgeOut.IsModeGui = false;
+                formPrefJudgeOut.IsParamCommanNew = serialComm.IsParamCommanNew;
                 formPrefJudgeOut.FormClosed += new FormClosedEventHandler(FormPrefJudgeOut_FormClosed);
                 formPrefJudgeOut.FormParent = this;
                 setFormPos(formPrefJudgeOut, setparam.formPortOutX, setparam.formPortOutY);
@@ -1905,11 +1906,32 @@ namespace PSR_STD_GUI2
         private void numericUpDownTrimStart_ValueChanged(object sender, EventArgs e)
         {
             trim.Startpos = setparam.pbstartpos + (int)numericUpDownTrimStart.Value;
+            makeTrimHistPic();
         }
 
         private void numericUpDownTrimEnd_ValueChanged(object sender, EventArgs e)
         {
             trim.Endpos = setparam.pbstartpos + (int)numericUpDownTrimEnd.Value;
+            makeTrimHistPic();
+        }
+
+        /// <summary>
+        /// The histogram windows given the trim are drawn again for the new range.
+        /// </summary>
+        private void makeTrimHistPic()
+        {
+            if (serialComm.Is_pb)
+            {
+                return;
+            }
+            if (form3dHist != null)
+            {
+                form3dHist.makeHistPic(maxcount);
+            }
+            if (formHist != null)
+            {
+                formHist.makeHistPic(maxcount);
+            }
         }
 
         private void setCmdF()

@@ -118,7 +118,8 @@ namespace PSR_STD_GUI2
 
         /// <summary>
         /// Builds the picture from records XHistStart (or the first playable record) to n - 1 of
-        /// the playback log, reading each through serialComm.readPbData. PbCount is restored.
+        /// the playback log, within the trim range when the window is given one, reading each
+        /// through serialComm.readPbData. PbCount is restored.
         /// </summary>
         public void makeHistPic(int n)
         {
@@ -126,6 +127,11 @@ namespace PSR_STD_GUI2
             histBmp = null;
             int first = Math.Max(xHistStart, setparam.pbstartpos);
             int last = n - 1;
+            if (trim != null)
+            {
+                first = Math.Max(first, trim.Startpos);
+                last = Math.Min(last, trim.Endpos);
+            }
             if (last < first)
             {
                 Invalidate();

@@ -12,6 +12,12 @@ namespace PSR_STD_GUI2
     {
         private const int FrameSize = 16385;
 
+        private Setparam setparam;
+        public Setparam setSetParam
+        {
+            set { setparam = value; }
+        }
+
         private DateTime startDt;
         public DateTime StartDt
         {
@@ -35,9 +41,7 @@ namespace PSR_STD_GUI2
             byte[] data = File.ReadAllBytes(binFileName);
             using (FileStream fs = new FileStream(makeFileName, FileMode.Create, FileAccess.Write))
             {
-                // Nothing gives this class the settings, so the lead-in holds the defaults
-                // (fsk_width 2000 kHz).
-                byte[] leadIn = SerialComm.fskLeadIn(new Setparam(), startDt);
+                byte[] leadIn = SerialComm.fskLeadIn(setparam, startDt);
                 fs.Write(leadIn, 0, leadIn.Length);
                 int frameNum = 0;
                 int i = 0;

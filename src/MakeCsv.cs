@@ -173,6 +173,8 @@ namespace PSR_STD_GUI2
             prefixSize = 0;
             recSize = 3172;
             fskWidth = setparam.fsk_width;
+            // the frame interpretation follows the log too, as setpbMaxPos does for playback
+            setparam.is2AntIfData = false;
             if (isInfo)
             {
                 ProcInfo pinfo = new ProcInfo();
@@ -203,14 +205,17 @@ namespace PSR_STD_GUI2
                 firstOfs = 112;
                 recSize = 16397;
                 fskWidth = BitConverter.ToInt32(buf, 12);
+                setparam.is2AntIfData = true;
             }
             else if ((info & 0xf00) == 0x400)
             {
                 recSize = 4208;
+                setparam.is2AntIfData = true;
             }
             else if ((info & 0xf00) == 0x500)
             {
                 recSize = 1136;
+                setparam.is2AntIfData = true;
             }
             else
             {

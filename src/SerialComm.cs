@@ -220,6 +220,7 @@ namespace PSR_STD_GUI2
         /// </summary>
         private bool detectBox()
         {
+            CmdFBuf = 0x46;
             if (setVerDisp != null)
             {
                 setVerDisp(false, new string[2]);
@@ -629,17 +630,17 @@ namespace PSR_STD_GUI2
             {
                 return;
             }
-            int len = serialPort.BytesToRead;
-            if (len <= 0)
+            int len;
+            // a pty hands over at most 4095 bytes a read: read until it is empty
+            while ((len = serialPort.BytesToRead) > 0)
             {
-                return;
-            }
-            byte[] data = new byte[len];
-            len = serialPort.Read(data, 0, len);
-            rollLogFile();
-            using (FileStream fs = new FileStream(SSaveFileName, FileMode.Append, FileAccess.Write))
-            {
-                fs.Write(data, 0, len);
+                byte[] data = new byte[len];
+                len = serialPort.Read(data, 0, len);
+                rollLogFile();
+                using (FileStream fs = new FileStream(SSaveFileName, FileMode.Append, FileAccess.Write))
+                {
+                    fs.Write(data, 0, len);
+                }
             }
         }
 

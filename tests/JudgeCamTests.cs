@@ -1,62 +1,78 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using Xunit;
 
 namespace PSR_STD_GUI2.Tests
 {
     public class JudgeCamTests
     {
-        // The port bit is written only when the judge changes: 0 first, then 1 / 0 on each change.
+        // Judge Out writes 1 to the FTDI bit while a target of the judge level is within the
+        // judge range, and 0 once it has left it.
         [Fact]
-        public void JudgeBitWrittenOnChange()
+        public void JudgeOutWritesTheBit()
         {
-            using (FormPrefJudgeOut f = new FormPrefJudgeOut())
+            Setparam p = new Setparam();
+            p.judgeRangeFrom = 4;
+            p.judgeRangeTo = 6;
+            p.judgeLevel = 40;
+            using (TempDir dir = new TempDir())
+            using (App app = new App(dir, p))
             {
-                Assert.Equal(0, f.judgeOut(false));
-                Assert.Equal(-1, f.judgeOut(false));
-                Assert.Equal(1, f.judgeOut(true));
-                Assert.Equal(-1, f.judgeOut(true));
-                Assert.Equal(0, f.judgeOut(false));
+                Environment.SetEnvironmentVariable("FTD2XX_LOG", dir["ftdi.log"]);
+                try
+                {
+                    app.call("formPrefJudgeOutOpen");
+                    byte[] f = TestKit.fmcwFrame(null, 50, 60);
+                    app.Comm.procReceivedData(f.Concat(f).ToArray());
+                    Assert.True(TestKit.waitFor(() => File.Exists(dir["ftdi.log"]) && File.ReadAllText(dir["ftdi.log"]) == "1\n", 3000));
+                    f = TestKit.fmcwFrame(null, 120, 60);
+                    app.Comm.procReceivedData(f);
+                    Assert.True(TestKit.waitFor(() => File.ReadAllText(dir["ftdi.log"]) == "1\n0\n", 3000));
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("FTD2XX_LOG", null);
+                }
             }
         }
 
-        // Frames recorded with a log are read back from the movie beside it, frame n at record n.
+        // The camera window stores one frame a recorded record in the movie beside the log, and
+        // playing the log shows frame n at record n.
         [Fact]
-        public void MovieRecordsAndPlaysBackFrames()
+        public void CameraFramesFollowTheLog()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "judgecam" + System.Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            try
+            using (TempDir dir = new TempDir())
             {
-                Setparam p = new Setparam();
-                p.sPbFileName = Path.Combine(dir, "rec.bin");
-                List<byte[]> written = new List<byte[]>();
-                using (FormCam f = new FormCam())
+                foreach (string n in new[] { "AForge", "AForge.Video", "AForge.Video.VFW", "DShowNET", "USBCamera" })
                 {
-                    f.setSetParam = p;
-                    f.movieFileInit(Path.Combine(dir, "rec.avi"));
+                    File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, n + ".dll"), dir[n + ".dll"]);
+                }
+                using (App app = new App(dir, new Setparam()))
+                {
+                    app.call("formcamOpen");
+                    FormCam cam = app.get<FormCam>("formCam");
+                    app.call("logStart");
+                    byte[] f = TestKit.fmcwFrame(null, 50, 60);
+                    List<byte[]> shown = new List<byte[]>();
+                    app.Comm.procReceivedData(f.Concat(f).ToArray());
                     for (int i = 0; i < 3; i++)
                     {
-                        f.addFrame();
-                        written.Add(png(f));
+                        System.Threading.Thread.Sleep(20);
+                        app.Comm.procReceivedData(f);
+                        shown.Add(png(cam));
                     }
-                    f.endRec();
-
-                    f.PbFrameNum = 2;
-                    f.moviePbInit();
-                    for (int i = 2; i >= 0; i--)
+                    TestKit.answerName("cam1");
+                    app.call("logStop");
+                    app.openLog(Path.Combine(dir["log"], "cam1", "cam1.bin"));
+                    for (int n = 4; n >= 2; n--)
                     {
-                        f.moviePbSet(i);
-                        Assert.Equal(written[i], png(f));
+                        cam.moviePbSet(n);
+                        Assert.Equal(shown[n - 2], png(cam));
                     }
-                    f.moviePbSet(5);
-                    Assert.Equal(written[2], png(f));
                 }
-            }
-            finally
-            {
-                Directory.Delete(dir, true);
             }
         }
 

@@ -1,33 +1,22 @@
 using System;
 using System.IO;
+using System.Linq;
 using Xunit;
 
 namespace PSR_STD_GUI2.Tests
 {
+    /// <summary>
+    /// The receive path and the recording: frames cut from the stream, logged and named at STOP.
+    /// </summary>
     public class SerialCommTests
     {
-        private static SerialComm makeComm(Setparam p, RadarProc rp, string dir)
+        private static SerialComm makeComm(Setparam p, RadarProc rp, TempDir dir)
         {
-            FftProcess fft = new FftProcess();
-            fft.DataSize = p.GuiFftDataSize;
-            fft.FftSize = p.GuiFftFftSize;
-            fft.IsRawNum = p.isRawNum;
-            fft.initFft(false);
-            rp.setSetParam = p;
-            rp.SetFftProcess = fft;
-            rp.setDataSize();
-            SerialComm sc = new SerialComm();
-            sc.setSetParam = p;
-            sc.SetRadarProc = rp;
-            sc.SSaveFileNameBase = Path.Combine(dir, "log_");
+            SerialComm sc = TestKit.newSerialComm(p, rp);
+            sc.SSaveFileNameBase = dir["log_"];
             sc.SSaveFileNameSuffix = ".bin";
             sc.SSaveFileName = sc.SSaveFileNameBase + "00000000.bin";
             return sc;
-        }
-
-        private static string tempDir()
-        {
-            return Path.Combine(Path.GetTempPath(), "sctest" + Guid.NewGuid().ToString("N"), "sub");
         }
 
         // Frames are cut from a stream that starts with a stray echo and arrives in pieces;
@@ -35,46 +24,41 @@ namespace PSR_STD_GUI2.Tests
         [Fact]
         public void FmcwFramesCutProcessedAndLogged()
         {
-            Setparam p = new Setparam();
-            RadarProc rp = new RadarProc();
-            rp.RawDataSize = 3172;
-            string dir = tempDir();
-            SerialComm sc = makeComm(p, rp, dir);
-            sc.writeBinFileInit();
-            sc.BctgRaw = BitConverter.GetBytes(1024);
-            sc.setSaveMode(true);
-            int saved = 0;
-            sc.saveMovie += delegate { saved++; };
-
-            byte[] stream = new byte[2 + 3 * 3172];
-            stream[0] = 0x4B;
-            stream[1] = 0x02;
-            for (int i = 0; i < 3; i++)
+            using (TempDir dir = new TempDir())
             {
-                stream[2 + i * 3172] = 0x02;
-                stream[2 + i * 3172 + 3] = 0x02;
-            }
-            DateTime t0 = DateTime.Now;
-            byte[] part = new byte[5000];
-            Array.Copy(stream, part, part.Length);
-            sc.procReceivedData(part);
-            part = new byte[stream.Length - 5000];
-            Array.Copy(stream, 5000, part, 0, part.Length);
-            sc.procReceivedData(part);
-            DateTime t1 = DateTime.Now;
+                Setparam p = new Setparam();
+                RadarProc rp = TestKit.newRadarProc(p);
+                SerialComm sc = makeComm(p, rp, dir);
+                sc.writeBinFileInit();
+                sc.BctgRaw = BitConverter.GetBytes(1024);
+                sc.setSaveMode(true);
+                int saved = 0;
+                sc.saveMovie += delegate { saved++; };
 
-            Assert.Equal(3, saved);
-            Assert.Equal(2, rp.IsSdLogsave);
-            byte[] log = File.ReadAllBytes(sc.SSaveFileName);
-            Assert.Equal(3 * 3184, log.Length);
-            for (int i = 0; i < 3; i++)
-            {
-                DateTime t = DateTime.FromBinary(BitConverter.ToInt64(log, i * 3184));
-                Assert.InRange(t, t0, t1);
-                Assert.Equal(1024, BitConverter.ToInt32(log, i * 3184 + 8));
-                Assert.Equal(0x02, log[i * 3184 + 12]);
+                byte[] stream = new byte[2 + 3 * 3172];
+                stream[0] = 0x4B;
+                stream[1] = 0x02;
+                for (int i = 0; i < 3; i++)
+                {
+                    stream[2 + i * 3172] = 0x02;
+                    stream[2 + i * 3172 + 3] = 0x02;
+                }
+                DateTime t0 = DateTime.Now;
+                sc.procReceivedData(stream.Take(5000).ToArray());
+                sc.procReceivedData(stream.Skip(5000).ToArray());
+                DateTime t1 = DateTime.Now;
+
+                Assert.Equal(3, saved);
+                Assert.Equal(2, rp.IsSdLogsave);
+                byte[] log = File.ReadAllBytes(sc.SSaveFileName);
+                Assert.Equal(3 * 3184, log.Length);
+                for (int i = 0; i < 3; i++)
+                {
+                    Assert.InRange(DateTime.FromBinary(BitConverter.ToInt64(log, i * 3184)), t0, t1);
+                    Assert.Equal(1024, BitConverter.ToInt32(log, i * 3184 + 8));
+                    Assert.Equal(0x02, log[i * 3184 + 12]);
+                }
             }
-            Directory.Delete(Path.GetDirectoryName(dir), true);
         }
 
         // A split FSK log rolls to the next number once past the limit, and every part starts
@@ -82,36 +66,37 @@ namespace PSR_STD_GUI2.Tests
         [Fact]
         public void SplitFskLogRollsWithLeadIn()
         {
-            Setparam p = new Setparam();
-            p.radarMode = 1;
-            p.isLogDivide = true;
-            p.logSplitFileSize = 0;
-            RadarProc rp = new RadarProc();
-            rp.RawDataSize = 16385;
-            string dir = tempDir();
-            SerialComm sc = makeComm(p, rp, dir);
-            sc.writeBinFileInit();
-            sc.BctgRaw = BitConverter.GetBytes(768);
-            sc.setSaveMode(true);
-            byte[] stream = new byte[3 * 16385];
-            for (int i = 0; i < 3; i++)
+            using (TempDir dir = new TempDir())
             {
-                stream[i * 16385] = 0x03;
-            }
-            sc.procReceivedData(stream);
+                Setparam p = new Setparam();
+                p.radarMode = 1;
+                p.isLogDivide = true;
+                p.logSplitFileSize = 0;
+                RadarProc rp = TestKit.newRadarProc(p);
+                rp.RawDataSize = 16385;
+                SerialComm sc = makeComm(p, rp, dir);
+                sc.writeBinFileInit();
+                sc.BctgRaw = BitConverter.GetBytes(768);
+                sc.setSaveMode(true);
+                byte[] stream = new byte[3 * 16385];
+                for (int i = 0; i < 3; i++)
+                {
+                    stream[i * 16385] = 0x03;
+                }
+                sc.procReceivedData(stream);
 
-            // limit 0 MB: the first part is past it with its lead-in alone
-            Assert.Equal(3, sc.LogNameNum);
-            Assert.Equal(112, new FileInfo(Path.Combine(dir, "log_00000000.bin")).Length);
-            for (int i = 1; i <= 3; i++)
-            {
-                byte[] log = File.ReadAllBytes(Path.Combine(dir, "log_" + i.ToString("00000000") + ".bin"));
-                Assert.Equal(112 + 12 + 16385, log.Length);
-                Assert.Equal(0x301, BitConverter.ToInt32(log, 8));
-                Assert.Equal(2000, BitConverter.ToInt32(log, 12));
-                Assert.Equal(0x03, log[112 + 12]);
+                // limit 0 MB: the first part is past it with its lead-in alone
+                Assert.Equal(3, sc.LogNameNum);
+                Assert.Equal(112, new FileInfo(dir["log_00000000.bin"]).Length);
+                for (int i = 1; i <= 3; i++)
+                {
+                    byte[] log = File.ReadAllBytes(dir["log_" + i.ToString("00000000") + ".bin"]);
+                    Assert.Equal(112 + 12 + 16385, log.Length);
+                    Assert.Equal(0x301, BitConverter.ToInt32(log, 8));
+                    Assert.Equal(2000, BitConverter.ToInt32(log, 12));
+                    Assert.Equal(0x03, log[112 + 12]);
+                }
             }
-            Directory.Delete(Path.GetDirectoryName(dir), true);
         }
 
         // No port: writing reports -1 and connecting reports failure without throwing.
@@ -120,14 +105,62 @@ namespace PSR_STD_GUI2.Tests
         {
             Setparam p = new Setparam();
             p.sComNum = "/tmp/no_such_radar_port";
-            SerialComm sc = new SerialComm();
-            sc.setSetParam = p;
-            sc.SetRadarProc = new RadarProc();
+            SerialComm sc = TestKit.newSerialComm(p, new RadarProc());
             bool? detected = null;
             sc.setDetect += delegate (bool b) { detected = b; };
             Assert.Equal(-1, sc.writeByteData(new byte[] { 0x63 }));
             Assert.False(sc.serialOpen());
             Assert.False(detected);
+        }
+
+        // REC / STOP: the log folder and file carry the name given at STOP, and the CSV beside
+        // them has one line a record with both targets.
+        [Fact]
+        public void RecordedLogNamedAtStopWithCsv()
+        {
+            Setparam p = new Setparam();
+            p.withCsvMake = true;
+            using (TempDir dir = new TempDir())
+            using (App app = new App(dir, p))
+            {
+                app.call("logStart");
+                byte[] f = TestKit.fmcwFrame(null, 50, 60, 120, 50);
+                app.Comm.procReceivedData(f.Concat(f).Concat(f).ToArray());
+                TestKit.answerName("run1");
+                app.call("logStop");
+                Assert.Equal(3 * 3184, new FileInfo(Path.Combine(dir["log"], "run1", "run1.bin")).Length);
+                string[] lines = File.ReadAllLines(Path.Combine(dir["log"], "run1", "run1.csv"));
+                Assert.Equal(3, lines.Length);
+                double[] v = lines[2].Split(',').Skip(1).Select(double.Parse).ToArray();
+                Assert.Equal(new[] { 5.0, 60, 12, 50 }, new[] { v[0], v[1], v[3], v[4] }.Select(x => Math.Round(x)));
+            }
+        }
+
+        // A split info log named at STOP gets its CSV, one line a record with both targets.
+        [Fact]
+        public void SplitInfoLogNamedAtStopGetsCsv()
+        {
+            Setparam p = new Setparam();
+            p.isInfoLogMode = true;
+            p.isLogDivide = true;
+            using (TempDir dir = new TempDir())
+            using (App app = new App(dir, p))
+            {
+                app.call("logStart");
+                byte[] rec = new byte[66];
+                rec[0] = 1;
+                rec[1] = 2;
+                TestKit.be16(rec, 2, 500);
+                TestKit.be16(rec, 8, 60);
+                TestKit.be16(rec, 10, 1200);
+                TestKit.be16(rec, 16, 50);
+                app.Comm.procReceivedData(rec.Concat(rec).Concat(rec).ToArray());
+                TestKit.answerName("infsplit");
+                app.call("logStop");
+                string[] lines = File.ReadAllLines(Path.Combine(dir["log"], "infsplit", "infsplit_00000000.csv"));
+                Assert.Equal(3, lines.Length);
+                Assert.Equal(new[] { "2", "5.00", "12.00" }, lines[2].Split(',').Where((s, i) => i == 1 || i == 2 || i == 6));
+            }
         }
     }
 }
