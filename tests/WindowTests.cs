@@ -126,8 +126,8 @@ namespace PSR_STD_GUI2.Tests
                 Form3dHist h = app.get<Form3dHist>("form3dHist");
                 Assert.Equal(63, TestKit.get<int>(h, "histLast"));
                 app.get<NumericUpDown>("numericUpDownTrimStart").Value = 10;
-                app.get<NumericUpDown>("numericUpDownTrimEnd").Value = 30;
                 Assert.Equal(10, TestKit.get<int>(h, "histFirst"));
+                app.get<NumericUpDown>("numericUpDownTrimEnd").Value = 30;
                 Assert.Equal(30, TestKit.get<int>(h, "histLast"));
                 Rectangle rc = (Rectangle)TestKit.call(h, "picRect");
                 TestKit.call(h, "Form3dHist_MouseClick", h, new MouseEventArgs(MouseButtons.Left, 1, rc.Left, rc.Top + 5, 0));
