@@ -53,6 +53,8 @@ namespace PSR_STD_GUI2
         // true while the last frame ended where the next one starts; after a skipped byte a frame
         // is only taken when the byte after it starts the next frame too
         private bool isInSync;
+        // bytes of a frame's start that isFrameHead looks at
+        private const int HeadCheckSize = 16;
         private bool isStreamStopped;
 
         private int req4005IfGain = -1;
@@ -491,7 +493,7 @@ namespace PSR_STD_GUI2
                 if (!isInSync)
                 {
                     // wait for the next frame's head to confirm this one
-                    if (pos + size >= buf.Length)
+                    if (pos + size + HeadCheckSize > buf.Length)
                     {
                         break;
                     }
@@ -520,6 +522,15 @@ namespace PSR_STD_GUI2
             if (setparam.radarMode == 1)
             {
                 return buf[pos] == 0x03;
+            }
+            // 0x02, the frame counter and the SD log flags, then a header of zeros: bytes 4-15
+            // are looked at too, so a 0x02 among the samples of like frames is taken for no head
+            for (int i = pos + 4; i < pos + HeadCheckSize; i++)
+            {
+                if (buf[i] != 0)
+                {
+                    return false;
+                }
             }
             return buf[pos] == 0x02;
         }
