@@ -19,8 +19,9 @@ namespace PSR_STD_GUI2.Tests
             return sc;
         }
 
-        // Frames are cut from a stream that starts with a stray echo, holds another between two
-        // frames and arrives in pieces; each becomes one log record: time + BctgRaw + frame.
+        // Frames are cut from a stream that starts with a stray echo and arrives in pieces; each
+        // becomes one log record: time + BctgRaw + frame. A frame followed by an echo before it
+        // was confirmed is dropped, and no sample byte of the like frames is taken for a head.
         [Fact]
         public void FmcwFramesCutProcessedAndLogged()
         {
@@ -38,17 +39,17 @@ namespace PSR_STD_GUI2.Tests
                 byte[] f = TestKit.fmcwFrame(null, 50, 60, 120, 50);
                 f[3] = 0x02;
                 byte[] echo = { 0x4E, 0x02 };
-                byte[] stream = echo.Concat(f).Concat(f).Concat(echo).Concat(f).Concat(f).ToArray();
+                byte[] stream = echo.Concat(f).Concat(echo).Concat(f).Concat(f).Concat(f).ToArray();
                 DateTime t0 = DateTime.Now;
                 sc.procReceivedData(stream.Take(5000).ToArray());
                 sc.procReceivedData(stream.Skip(5000).ToArray());
                 DateTime t1 = DateTime.Now;
 
-                Assert.Equal(4, saved);
+                Assert.Equal(3, saved);
                 Assert.Equal(2, rp.IsSdLogsave);
                 byte[] log = File.ReadAllBytes(sc.SSaveFileName);
-                Assert.Equal(4 * 3184, log.Length);
-                for (int i = 0; i < 4; i++)
+                Assert.Equal(3 * 3184, log.Length);
+                for (int i = 0; i < 3; i++)
                 {
                     Assert.InRange(DateTime.FromBinary(BitConverter.ToInt64(log, i * 3184)), t0, t1);
                     Assert.Equal(1024, BitConverter.ToInt32(log, i * 3184 + 8));
