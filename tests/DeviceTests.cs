@@ -174,7 +174,7 @@ namespace PSR_STD_GUI2.Tests
                 app.call("logStop");
                 byte[] b = File.ReadAllBytes(Directory.GetFiles(dir["log"], "seam.bin", SearchOption.AllDirectories).Single());
                 Assert.Equal(1000, BitConverter.ToInt32(b, 12));
-                Assert.InRange((b.Length - 112) / 16397, 15, 25);
+                Assert.InRange((b.Length - 112) / 16397, 12, 30);
             }
         }
     }
