@@ -641,6 +641,15 @@ namespace PSR_STD_GUI2
             {
                 return;
             }
+            // the capture begins with the live frame's bytes not yet cut, so it starts at its head
+            if (rxBuf.Length > 0)
+            {
+                using (FileStream fs = new FileStream(SSaveFileName, FileMode.Append, FileAccess.Write))
+                {
+                    fs.Write(rxBuf, 0, rxBuf.Length);
+                }
+                rxBuf = new byte[0];
+            }
             int len;
             // a pty hands over at most 4095 bytes a read: read until it is empty
             while ((len = serialPort.BytesToRead) > 0)

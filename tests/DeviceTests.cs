@@ -154,8 +154,9 @@ namespace PSR_STD_GUI2.Tests
             }
         }
 
-        // A seamless FSK log keeps every frame (ten a second) and its converted bin carries the
-        // FSK width of the settings.
+        // A seamless FSK log started while part of a live frame has been received keeps every
+        // frame (ten a second) from its head; its converted bin carries the FSK width of the
+        // settings and each record gives the target's range.
         [Fact]
         public void SeamlessFskLogKeepsEveryFrame()
         {
@@ -168,13 +169,23 @@ namespace PSR_STD_GUI2.Tests
             using (Radar r = new Radar(dir, "--version PSR3004,v3.4.1 --mode fsk --fsk-width 1000 --target 6,1.5,10,60"))
             {
                 app.connect(r);
+                Assert.True(TestKit.waitFor(() => TestKit.get<bool>(app.Comm, "isInSync") && TestKit.get<byte[]>(app.Comm, "rxBuf").Length > 0, 5000));
                 app.call("logStart");
                 TestKit.waitFor(() => false, 2000);
                 TestKit.answerName("seam");
                 app.call("logStop");
-                byte[] b = File.ReadAllBytes(Directory.GetFiles(dir["log"], "seam.bin", SearchOption.AllDirectories).Single());
+                string bin = Directory.GetFiles(dir["log"], "seam.bin", SearchOption.AllDirectories).Single();
+                byte[] b = File.ReadAllBytes(bin);
                 Assert.Equal(1000, BitConverter.ToInt32(b, 12));
                 Assert.InRange((b.Length - 112) / 16397, 12, 30);
+                MakeCsv mk = new MakeCsv();
+                mk.SetSetparam = app.P;
+                mk.SetRadarProc = TestKit.newRadarProc(app.P);
+                mk.BinFileName = bin;
+                mk.writeCsvFsk();
+                string[] lines = File.ReadAllLines(Path.ChangeExtension(bin, ".csv"));
+                Assert.Equal((b.Length - 112) / 16397, lines.Length);
+                Assert.All(lines, l => Assert.Equal("6.00", l.Split(',')[3]));
             }
         }
     }
