@@ -945,7 +945,7 @@ namespace PSR_STD_GUI2
                             // FSK files are counted as a 112-byte lead-in followed by records of
                             // BinReadSize bytes, with one extra frame added. For example, 112 + 3
                             // * 3184 bytes gives 4 frames.
-                            maxcount = (int)(fs.Length - 112) / serialComm.BinReadSize + 1;
+                            maxcount = (int)((fs.Length - 112) / serialComm.BinReadSize) + 1;
                             if (setparam.isInfoLogModeFsk == true)
                             {
                             }
@@ -966,7 +966,7 @@ namespace PSR_STD_GUI2
                         {
                             // Non-FSK files are counted in whole BinReadSize records from the
                             // start of the file, and any leftover bytes are ignored.
-                            maxcount = (int)fs.Length / serialComm.BinReadSize;
+                            maxcount = (int)(fs.Length / serialComm.BinReadSize);
                         }
                         fs.Close();
                     }

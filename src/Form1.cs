@@ -443,13 +443,12 @@ namespace PSR_STD_GUI2
                     {
                         setparam.modelType = 1;
                     }
-                    // Major and minor are checked separately; both must be at least 3.
-                    if ((radarVer[0] >= 3) && (radarVer[1] >= 3))
+                    if ((radarVer[0] >= 4) || ((radarVer[0] == 3) && (radarVer[1] >= 3)))
                     {
                         txPowerToolStripMenuItem1.Visible = true;
                     }
                     setTxPower(setparam.txpower);
-                    if ((radarVer[0] >= 3) && (radarVer[1] >= 4))
+                    if ((radarVer[0] >= 4) || ((radarVer[0] == 3) && (radarVer[1] >= 4)))
                     {
                         setparam.fskInfoDataMode = 1;
                     }
@@ -1799,10 +1798,6 @@ namespace PSR_STD_GUI2
                 ifRaw.setDetect += new IfRaw.setDetectHandler(SerialComm_setDetect);
                 ifRaw.receiveData += new IfRaw.receiveDataHandler(IfRaw_receiveData);
                 ifRaw.ifRawStart();
-                if (!serialComm.GetSerialPort.IsOpen)
-                {
-                    SerialComm_setDetect(false);
-                }
             }
             else
             {
@@ -1814,14 +1809,7 @@ namespace PSR_STD_GUI2
         {
             if (ifRaw != null)
             {
-                try
-                {
-                    ifRaw.ifRawStop();
-                }
-                catch (NullReferenceException)
-                {
-                    // ifRawStart returned before its timer was made: nothing is running.
-                }
+                ifRaw.ifRawStop();
                 ifRaw = null;
             }
             serialComm.serialClose();

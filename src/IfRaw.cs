@@ -125,9 +125,10 @@ namespace PSR_STD_GUI2
             {
             }
 
-            // Open failures are swallowed above; this check is the only sign of them.
+            // Open failures are swallowed above and reported here, as DetectBox reports its own.
             if (serialComm.GetSerialPort.IsOpen == false)
             {
+                setDetect(false);
                 return;
             }
             if (DetectBox() == false)
@@ -148,7 +149,11 @@ namespace PSR_STD_GUI2
         //**********************//
         public void ifRawStop()
         {
-            // Throws if start returned before creating the timer.
+            // Nothing was started when start returned before creating the timer.
+            if (timer == null)
+            {
+                return;
+            }
             timer.Change(-1, -1);
             radarCommand_ifraw_Stop();
         }
@@ -214,9 +219,8 @@ namespace PSR_STD_GUI2
                     // one read.
                     FileInfo fi = new FileInfo(sSaveFileName);
                     long fileSize = fi.Length;
-                    // Limit is in decimal megabytes; int math overflows when logSplitFileSize is
-                    // above 2147.
-                    int nLogFileSize = setparam.logSplitFileSize * 1000000;
+                    // Limit is in decimal megabytes.
+                    long nLogFileSize = (long)setparam.logSplitFileSize * 1000000;
                     if (fileSize > nLogFileSize)
                     {
                         logNameNum++;
@@ -251,11 +255,12 @@ namespace PSR_STD_GUI2
             int i = 0;
             while (true)
             {
-                // Stops once a full frame no longer fits. Nothing is ever stored back into
-                // bIfRawdat, so a partial frame at the end of this read is dropped rather than
-                // joined to the next read.
+                // Stops once a full frame no longer fits; the bytes left are kept in bIfRawdat
+                // and joined to the next read.
                 if ((i + datanum) > dataadd.Length)
                 {
+                    bIfRawdat = new byte[dataadd.Length - i];
+                    System.Array.Copy(dataadd, i, bIfRawdat, 0, bIfRawdat.Length);
                     return;
                 }
                 // Frame rule: 0x01 start byte, 0xBx in the high nibble of the second byte, 0x03 as
@@ -267,6 +272,7 @@ namespace PSR_STD_GUI2
                 }
                 i++;
             }
+            bIfRawdat = new byte[0];
 
             //** データ解析 **//
             int nDataTime = (datanum - 4) / 4;

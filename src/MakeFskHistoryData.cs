@@ -81,6 +81,7 @@ namespace PSR_STD_GUI2
                 }
                 loopcnt++;
             }
+            rfs.Close();
         }
 
 
@@ -91,10 +92,10 @@ namespace PSR_STD_GUI2
         public void makeFskList(int num, double coef)
         {
             sbFskList.Clear();
-            StreamReader srfs = new StreamReader(setparam.sPbFileName, System.Text.Encoding.Default);
+            using (StreamReader srfs = new StreamReader(setparam.sPbFileName, System.Text.Encoding.Default))
             using (FileStream rfs = new FileStream(setparam.sPbFileName, FileMode.Open, FileAccess.Read))
             {
-                int len = (int)rfs.Length;
+                long len = rfs.Length;
                 while (len >= 12)
                 {
                     byte[] buff = new byte[8];
@@ -149,9 +150,7 @@ namespace PSR_STD_GUI2
                         srecdataUnit = (int)((double)countRec * coef);
                     }
                     loopcnt++;
-                    // Only the 16385 data bytes are subtracted here, not the 12-byte prefix, so
-                    // len overstates the remaining bytes as records go by.
-                    len = len - ndbuff2.Length;
+                    len = len - 12 - ndbuff2.Length;
                     //探知データ
                 }
             }
@@ -165,7 +164,7 @@ namespace PSR_STD_GUI2
         public void makeFskListFsk(int num, double coef)
         {
             sbFskList.Clear();
-            StreamReader srfs = new StreamReader(setparam.sPbFileName, System.Text.Encoding.Default);
+            using (StreamReader srfs = new StreamReader(setparam.sPbFileName, System.Text.Encoding.Default))
             using (FileStream rfs = new FileStream(setparam.sPbFileName, FileMode.Open, FileAccess.Read))
             {
                 int len = (int)rfs.Length;
@@ -262,14 +261,14 @@ namespace PSR_STD_GUI2
                 {
                     int len = num;
                     int maxCount = 200;
-                    double coef = 1;
+                    // makeFmcwHistData has already limited num to 200 and set coefCount, so the
+                    // records read are spread over the whole log.
+                    double coef = coefCount;
                     if (len > maxCount)
                     {
                         len = maxCount;
 
-                        // len has just been set to maxCount, so coef is always 1 here and each
-                        // recCnt maps to PbCount equal to recCnt.
-                        coef = (double)len / (double)maxCount;
+                        coef = (double)num / (double)maxCount;
                     }
 
                     for (int recCnt = 0; recCnt < len; recCnt++)
@@ -439,8 +438,7 @@ namespace PSR_STD_GUI2
                         work[i] = f;
                         if (radarProc.getRadarProcFsk.PeakFskList.Count > i)
                         {
-                            // The level test uses the first peak for every slot.
-                            if (radarProc.getRadarProcFsk.PeakFskList[0].lev > setparam.tbThresh)
+                            if (radarProc.getRadarProcFsk.PeakFskList[i].lev > setparam.tbThresh)
                             {
                                 work[i].isEmpty = false;
                             }

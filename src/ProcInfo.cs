@@ -11,7 +11,6 @@ namespace PSR_STD_GUI2
          public int searchHeader(string binFileName, Setparam setparam)
         {
             int recCount = 0;
-            // The stream is not disposed, so the file stays open until the object is finalized.
             FileStream rfs = new FileStream(binFileName, FileMode.Open, FileAccess.Read);
             for (int len = (int)rfs.Length; len > 0; recCount++, len--)
             {
@@ -42,6 +41,7 @@ namespace PSR_STD_GUI2
                     }
                 }
             }
+            rfs.Close();
             return recCount;
         }
     }

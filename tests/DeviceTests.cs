@@ -87,7 +87,7 @@ namespace PSR_STD_GUI2.Tests
         }
 
         // In IF raw mode the frames reach the IF window's data, and REC / STOP writes them to the
-        // .ifraw log.
+        // .ifraw log. A port that does not open is reported, and Disconnect then goes quietly.
         [Fact]
         public void IfRawFramesShownAndRecorded()
         {
@@ -110,6 +110,13 @@ namespace PSR_STD_GUI2.Tests
                 Assert.Equal(0, log.Length % size);
                 Assert.InRange(log.Length / size, 3, 10);
                 Assert.Equal(0x01, log[size]);
+
+                app.P.sComNum = dir["none"];
+                bool shown = false;
+                TestKit.answer("Error", m => { shown = true; m.Close(); });
+                app.call("connectProc");
+                Assert.True(shown);
+                app.call("disconnectProc");
             }
         }
 

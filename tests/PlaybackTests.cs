@@ -60,7 +60,8 @@ namespace PSR_STD_GUI2.Tests
             }
         }
 
-        // The playback thread hands every record to radarProc and raises reqPbEnd at the end.
+        // Once the info log's header is found the log is free to write again; the playback thread
+        // hands every record after it to radarProc and raises reqPbEnd at the end.
         [Fact]
         public void PlaybackRunsToEnd()
         {
@@ -68,16 +69,17 @@ namespace PSR_STD_GUI2.Tests
             {
                 Setparam p = new Setparam();
                 p.isInfoLogMode = true;
-                byte[] data = new byte[66 * 3];
+                byte[] data = new byte[5 + 66 * 3];
                 for (int i = 0; i < 3; i++)
                 {
-                    data[i * 66] = 0x01;
-                    data[i * 66 + 1] = 0x01;
-                    TestKit.be16(data, i * 66 + 2, 100 * (i + 1));
+                    data[5 + i * 66] = 0x01;
+                    data[5 + i * 66 + 1] = 0x01;
+                    TestKit.be16(data, 5 + i * 66 + 2, 100 * (i + 1));
                 }
                 RadarProc rp = TestKit.newRadarProc(p);
                 SerialComm sc = makeComm(p, rp, dir["a.bin"], data);
-                sc.PbOfs = 0;
+                sc.PbOfs = new ProcInfo().searchHeader(dir["a.bin"], p);
+                new FileStream(dir["a.bin"], FileMode.Append, FileAccess.Write).Close();
                 ManualResetEvent ended = new ManualResetEvent(false);
                 sc.reqPbEnd += delegate { ended.Set(); };
                 sc.PbCount = 0;

@@ -74,8 +74,9 @@ namespace PSR_STD_GUI2.Tests
             }
         }
 
-        // An FSK log of a target moving away from 4 m to 8 m: the range history line and the
-        // FSK range histogram follow it.
+        // An FSK log of a target moving away from 4 m to 8 m, its last record cut short: the
+        // range history line and the FSK range histogram follow it. A CSV log marks a slot empty
+        // by its own level.
         [Fact]
         public void HistoryWindowsFollowMovingTarget()
         {
@@ -93,6 +94,8 @@ namespace PSR_STD_GUI2.Tests
                     {
                         TestKit.writeRecord(fs, TestKit.T0.AddMilliseconds(100 * i), 768, TestKit.fskFrame(new double[] { 4 + i * 0.5, 1.5, 0, 60 }));
                     }
+                    TestKit.writeRecord(fs, TestKit.T0.AddSeconds(1), 768, TestKit.fskFrame(new double[] { 9, 1.5, 0, 60 }));
+                    fs.SetLength(fs.Length - 7);
                 }
                 app.call("formHistFskRangeOpen");
                 app.call("form3dHistFskRangeOpen");
@@ -102,11 +105,17 @@ namespace PSR_STD_GUI2.Tests
                 Bitmap bmp = TestKit.get<Bitmap>(app.get<Form3dHist>("form3dHistFskRange"), "histBmp");
                 Func<int, int> row = c => Enumerable.Range(0, bmp.Height).First(y => bmp.GetPixel(c, y).ToArgb() != Color.Black.ToArgb());
                 Assert.True(row(bmp.Width - 1) < row(0));
+
+                File.WriteAllLines(dir["fsk.csv"], new[] { "2026/01/02 03:04:05.000,1000kHz,2,5.00,1.50,0.0,60.0,9.00,0.00,0.0,10.0" });
+                app.openLog(dir["fsk.csv"]);
+                hist = TestKit.get<List<FskTarget[]>>(app.get<FormHistLine>("formHistFskRange"), "histList");
+                Assert.Equal(new[] { false, true }, hist[0].Take(2).Select(t => t.isEmpty));
             }
         }
 
-        // Trim Start 10 and Trim End 30 on an FMCW log of 64 records: the histogram spans records
-        // 10 to 30, and a click at its left edge starts playback at 10.
+        // Trim Start 10 and Trim End 30 on an FMCW log of 400 records: the histogram spans records
+        // 10 to 30, and a click at its left edge starts playback at 10. The range history samples
+        // the whole log, up to the target's last place.
         [Fact]
         public void TrimLimitsTheHistogram()
         {
@@ -116,15 +125,17 @@ namespace PSR_STD_GUI2.Tests
                 string bin = dir["fmcw.bin"];
                 using (FileStream fs = new FileStream(bin, FileMode.Create))
                 {
-                    for (int i = 0; i < 64; i++)
+                    for (int i = 0; i < 400; i++)
                     {
-                        TestKit.writeRecord(fs, TestKit.T0.AddMilliseconds(100 * i), 0, TestKit.fmcwFrame(null, 50, 60));
+                        TestKit.writeRecord(fs, TestKit.T0.AddMilliseconds(100 * i), 0, TestKit.fmcwFrame(null, 30 + i / 4, 60));
                     }
                 }
                 app.call("form3dHistOpen");
+                app.call("formHistFmcwRangeOpen");
                 app.openLog(bin);
                 Form3dHist h = app.get<Form3dHist>("form3dHist");
-                Assert.Equal(63, TestKit.get<int>(h, "histLast"));
+                Assert.Equal(399, TestKit.get<int>(h, "histLast"));
+                Assert.Equal(12.9, Math.Round(TestKit.get<List<FskTarget[]>>(app.get<FormHistLine>("formHistFmcwRange"), "histList").Last()[0].distance, 1));
                 app.get<NumericUpDown>("numericUpDownTrimStart").Value = 10;
                 Assert.Equal(10, TestKit.get<int>(h, "histFirst"));
                 app.get<NumericUpDown>("numericUpDownTrimEnd").Value = 30;
