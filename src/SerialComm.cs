@@ -8,7 +8,7 @@ namespace PSR_STD_GUI2
 {
     /// <summary>
     /// The program's own serial link to the radar: detection, the live frame stream and the log
-    /// recording. The playback side is in SerialComm.2.cs.
+    /// recording. The playback side is in SerialComm.Playback.cs.
     /// </summary>
     public partial class SerialComm
     {
