@@ -20,12 +20,12 @@ namespace PSR_STD_GUI2
             this.components = new System.ComponentModel.Container();
             this.panelTop = new System.Windows.Forms.Panel();
             this.labelVer = new System.Windows.Forms.Label();
-            this.button5 = new System.Windows.Forms.Button();
+            this.buttonDataSave = new System.Windows.Forms.Button();
             this.buttonRec = new System.Windows.Forms.Button();
             this.buttonStop = new System.Windows.Forms.Button();
             this.buttonPb = new System.Windows.Forms.Button();
             this.buttonPause = new System.Windows.Forms.Button();
-            this.button4 = new System.Windows.Forms.Button();
+            this.buttonFile = new System.Windows.Forms.Button();
             this.textBoxDataFileName = new System.Windows.Forms.TextBox();
             this.trackBarPos = new System.Windows.Forms.TrackBar();
             this.labelTrimStart = new System.Windows.Forms.Label();
@@ -484,12 +484,12 @@ namespace PSR_STD_GUI2
             // 
             this.panelTop.BackColor = System.Drawing.Color.FromArgb(64, 64, 64);
             this.panelTop.Controls.Add(this.labelVer);
-            this.panelTop.Controls.Add(this.button5);
+            this.panelTop.Controls.Add(this.buttonDataSave);
             this.panelTop.Controls.Add(this.buttonRec);
             this.panelTop.Controls.Add(this.buttonStop);
             this.panelTop.Controls.Add(this.buttonPb);
             this.panelTop.Controls.Add(this.buttonPause);
-            this.panelTop.Controls.Add(this.button4);
+            this.panelTop.Controls.Add(this.buttonFile);
             this.panelTop.Controls.Add(this.textBoxDataFileName);
             this.panelTop.Controls.Add(this.trackBarPos);
             this.panelTop.Controls.Add(this.labelTrimStart);
@@ -515,17 +515,17 @@ namespace PSR_STD_GUI2
             this.labelVer.Text = "Model:";
             this.labelVer.Visible = false;
             // 
-            // button5
+            // buttonDataSave
             // 
-            this.button5.BackColor = System.Drawing.Color.FromArgb(64, 64, 64);
-            this.button5.ForeColor = System.Drawing.Color.White;
-            this.button5.Location = new System.Drawing.Point(216, 4);
-            this.button5.Name = "button5";
-            this.button5.Size = new System.Drawing.Size(96, 28);
-            this.button5.TabIndex = 1;
-            this.button5.TabStop = false;
-            this.button5.Text = "DATA SAVE";
-            this.button5.UseVisualStyleBackColor = false;
+            this.buttonDataSave.BackColor = System.Drawing.Color.FromArgb(64, 64, 64);
+            this.buttonDataSave.ForeColor = System.Drawing.Color.White;
+            this.buttonDataSave.Location = new System.Drawing.Point(216, 4);
+            this.buttonDataSave.Name = "buttonDataSave";
+            this.buttonDataSave.Size = new System.Drawing.Size(96, 28);
+            this.buttonDataSave.TabIndex = 1;
+            this.buttonDataSave.TabStop = false;
+            this.buttonDataSave.Text = "DATA SAVE";
+            this.buttonDataSave.UseVisualStyleBackColor = false;
             // 
             // buttonRec
             // 
@@ -572,16 +572,16 @@ namespace PSR_STD_GUI2
             this.buttonPause.Visible = false;
             this.buttonPause.Click += new System.EventHandler(this.buttonPause_Click);
             // 
-            // button4
+            // buttonFile
             // 
-            this.button4.BackColor = System.Drawing.SystemColors.Control;
-            this.button4.Location = new System.Drawing.Point(536, 4);
-            this.button4.Name = "button4";
-            this.button4.Size = new System.Drawing.Size(64, 28);
-            this.button4.TabIndex = 6;
-            this.button4.Text = "FILE...";
-            this.button4.UseVisualStyleBackColor = false;
-            this.button4.Click += new System.EventHandler(this.button4_Click);
+            this.buttonFile.BackColor = System.Drawing.SystemColors.Control;
+            this.buttonFile.Location = new System.Drawing.Point(536, 4);
+            this.buttonFile.Name = "buttonFile";
+            this.buttonFile.Size = new System.Drawing.Size(64, 28);
+            this.buttonFile.TabIndex = 6;
+            this.buttonFile.Text = "FILE...";
+            this.buttonFile.UseVisualStyleBackColor = false;
+            this.buttonFile.Click += new System.EventHandler(this.buttonFile_Click);
             // 
             // textBoxDataFileName
             // 
@@ -712,12 +712,12 @@ namespace PSR_STD_GUI2
 
         private System.Windows.Forms.Panel panelTop;
         private System.Windows.Forms.Label labelVer;
-        private System.Windows.Forms.Button button5;
+        private System.Windows.Forms.Button buttonDataSave;
         private System.Windows.Forms.Button buttonRec;
         private System.Windows.Forms.Button buttonStop;
         private System.Windows.Forms.Button buttonPb;
         private System.Windows.Forms.Button buttonPause;
-        private System.Windows.Forms.Button button4;
+        private System.Windows.Forms.Button buttonFile;
         private System.Windows.Forms.TextBox textBoxDataFileName;
         private System.Windows.Forms.TrackBar trackBarPos;
         private System.Windows.Forms.Label labelTrimStart;

@@ -147,7 +147,7 @@ namespace PSR_STD_GUI2
                 {
                     serialComm.writeBinFileInit();
                 }
-                button5.BackColor = System.Drawing.Color.Crimson;
+                buttonDataSave.BackColor = System.Drawing.Color.Crimson;
                 is_rec_pause = false;
                 serialComm.setSaveMode(true);
                 // BctgRaw tags the recorded data layout: 513 for 4-phase with 512 raw samples, 512
@@ -247,8 +247,8 @@ namespace PSR_STD_GUI2
             {
                 formCam.endRec();
             }
-            button5.Text = "DATA SAVE";
-            button5.BackColor = System.Drawing.Color.FromArgb(64, 64, 64);
+            buttonDataSave.Text = "DATA SAVE";
+            buttonDataSave.BackColor = System.Drawing.Color.FromArgb(64, 64, 64);
             Refresh();
             // This pause lets the repainted button show before the stop command and the
             // disconnect.
@@ -275,9 +275,9 @@ namespace PSR_STD_GUI2
                     formCam.endRec();
                 }
                 timerLog.Enabled = false;
-                button5.Text = "DATA SAVE";
+                buttonDataSave.Text = "DATA SAVE";
                 serialComm.setSaveMode(false);
-                button5.BackColor = System.Drawing.Color.FromArgb(64, 64, 64);
+                buttonDataSave.BackColor = System.Drawing.Color.FromArgb(64, 64, 64);
                 Refresh();
                 System.Threading.Thread.Sleep(100);
 
@@ -710,7 +710,7 @@ namespace PSR_STD_GUI2
 
 
 
-        private void button4_Click(object sender, EventArgs e)
+        private void buttonFile_Click(object sender, EventArgs e)
         {
             System.Windows.Forms.OpenFileDialog ofd = new System.Windows.Forms.OpenFileDialog();
             ofd.FileName = setparam.sPbFileName;

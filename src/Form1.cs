@@ -63,7 +63,7 @@ namespace PSR_STD_GUI2
         private int mentIfGainSel;
         private int ifgainsel;
         private bool isIfDispEnable;
-        private bool is4PhaeSelEnable;
+        private bool is4PhaseSelEnable;
         private bool isSweep4PhaseSel;
         private bool isPllSelEnable;
         private bool isMonopulse;
@@ -239,7 +239,7 @@ namespace PSR_STD_GUI2
                 iFGainToolStripMenuItem.Visible = false;
                 iFGainLtc6911ToolStripMenuItem1.Visible = false;
                 m162ToolStripMenuItem.Visible = false;
-                is4PhaeSelEnable = false;
+                is4PhaseSelEnable = false;
                 isSweep4PhaseSel = false;
                 isPllSelEnable = true;
                 nearToolStripMenuItem1.Visible = false;
@@ -277,23 +277,23 @@ namespace PSR_STD_GUI2
                     ifRaw.IsNewCommandInh = false;
                 }
                 labelVer.Visible = true;
-                string s = sver[0].Trim();
-                string str2 = sver[1].Trim();
-                string[] strArray = str2.Split('.');
+                string sModel = sver[0].Trim();
+                string sVersion = sver[1].Trim();
+                string[] strArray = sVersion.Split('.');
                 // At most three version fields are parsed. With fewer, the remaining radarVer
                 // entries keep their previous values. For example, "V2.10" gives radarVer[0]=2 and
                 // radarVer[1]=10 and leaves radarVer[2] as it was.
-                int num2 = 3;
-                if (strArray.Length < num2)
+                int verFieldNum = 3;
+                if (strArray.Length < verFieldNum)
                 {
-                    num2 = strArray.Length;
+                    verFieldNum = strArray.Length;
                 }
                 if ((strArray[0][0] == 'v') || (strArray[0][0] == 'V'))
                 {
                     // Strips the leading 'v' or 'V' so the first field parses as a number, e.g.
                     // "v3.4.1" gives 3, 4, 1.
                     strArray[0] = strArray[0].Remove(0, 1);
-                    for (int i = 0; i < num2; i++)
+                    for (int i = 0; i < verFieldNum; i++)
                     {
                         try
                         {
@@ -315,13 +315,13 @@ namespace PSR_STD_GUI2
                 }
                 // Built before the tag handling, so the label shows the model as reported, not the
                 // "BGT24" substituted by some tags.
-                labelVer.Text = "Model:" + s + " " + str2;
-                // flag shows the near-mode menu at the end. flag2 enables 4-phase selection and
-                // flag3 selects modelType 6 instead of 1. flag2 and flag3 are read only in the
-                // BGT24 branch.
-                bool flag = false;
-                bool flag2 = false;
-                bool flag3 = false;
+                labelVer.Text = "Model:" + sModel + " " + sVersion;
+                // isNearModeModel shows the near-mode menu at the end. is4PhaseModel enables 4-phase
+                // selection and isModelType6 selects modelType 6 instead of 1. is4PhaseModel and
+                // isModelType6 are read only in the BGT24 branch.
+                bool isNearModeModel = false;
+                bool is4PhaseModel = false;
+                bool isModelType6 = false;
                 if (sver.Length >= 3)
                 {
                     // The tag is compared against the untrimmed last element, so "NR " and "P8 "
@@ -329,41 +329,41 @@ namespace PSR_STD_GUI2
                     // locals.
                     if (sver[sver.Length - 1] == "IFJ")
                     {
-                        // Renaming s routes the module into the BGT24 branch below, whatever model
-                        // name it reported.
-                        s = "BGT24";
-                        flag2 = true;
+                        // Renaming sModel routes the module into the BGT24 branch below, whatever
+                        // model name it reported.
+                        sModel = "BGT24";
+                        is4PhaseModel = true;
                     }
                     else if (sver[sver.Length - 1] == "IFP")
                     {
-                        s = "BGT24";
-                        flag2 = true;
-                        flag3 = true;
+                        sModel = "BGT24";
+                        is4PhaseModel = true;
+                        isModelType6 = true;
                     }
                     else if (sver[sver.Length - 1] == "I12")
                     {
-                        // I12 sets the phase and model-type flags but does not rename s. Those
-                        // flags only take effect if the reported model already starts with
+                        // I12 sets the phase and model-type flags but does not rename sModel.
+                        // Those flags only take effect if the reported model already starts with
                         // "BGT24".
                         setparam.fskSpeedCoef = 0.352;
-                        flag2 = true;
-                        flag3 = true;
+                        is4PhaseModel = true;
+                        isModelType6 = true;
                     }
                     else if ((sver[sver.Length - 1] == "IFQ") || (sver[sver.Length - 1] == "I65"))
                     {
-                        s = "BGT24";
-                        flag2 = true;
-                        flag3 = true;
+                        sModel = "BGT24";
+                        is4PhaseModel = true;
+                        isModelType6 = true;
                         isSweep4PhaseSel = true;
                         setCmdF();
                     }
                     else if (sver[sver.Length - 1] == "STD")
                     {
-                        s = "BGT24";
+                        sModel = "BGT24";
                     }
                     else if (sver[sver.Length - 1] == "NR ")
                     {
-                        flag = true;
+                        isNearModeModel = true;
                     }
                     else if (sver[sver.Length - 1] == "NR5")
                     {
@@ -410,7 +410,7 @@ namespace PSR_STD_GUI2
                         setparam.isSmrAlp = true;
                     }
                 }
-                if (s.StartsWith("BGT24"))
+                if (sModel.StartsWith("BGT24"))
                 {
                     x5ToolStripMenuItem.Text = "+14dB";
                     x10ToolStripMenuItem.Text = "+20dB";
@@ -429,13 +429,13 @@ namespace PSR_STD_GUI2
                         setBgt24IfGain(setparam.bgt24IfGain, false);
                         isIfDispEnable = true;
                     }
-                    if (flag2)
+                    if (is4PhaseModel)
                     {
-                        is4PhaeSelEnable = true;
+                        is4PhaseSelEnable = true;
                     }
                     ifgainsel = 0;
                     bGT24ToolStripMenuItem.Visible = true;
-                    if (flag3)
+                    if (isModelType6)
                     {
                         setparam.modelType = 6;
                     }
@@ -453,7 +453,7 @@ namespace PSR_STD_GUI2
                         setparam.fskInfoDataMode = 1;
                     }
                 }
-                else if (s.StartsWith("PSR148") || s.StartsWith("PSR167") || s.StartsWith("76GHz"))
+                else if (sModel.StartsWith("PSR148") || sModel.StartsWith("PSR167") || sModel.StartsWith("76GHz"))
                 {
                     x5ToolStripMenuItem.Text = "+12dB";
                     x10ToolStripMenuItem.Text = "+18dB";
@@ -463,7 +463,7 @@ namespace PSR_STD_GUI2
                     iFGainToolStripMenuItem.Visible = true;
                     // The 76GHz module hides the four lowest gain entries. A stored index of 0 to
                     // 3 is shifted up by 4 (e.g. 2 becomes 6) so it points at a visible entry.
-                    if (s.StartsWith("76GHz"))
+                    if (sModel.StartsWith("76GHz"))
                     {
                         if (setparam.psr148IfGain <= 3)
                         {
@@ -479,7 +479,7 @@ namespace PSR_STD_GUI2
                     // 1 marks the PSR148/167/76GHz gain table; the BGT24 branch uses 0.
                     ifgainsel = 1;
                 }
-                else if (s.StartsWith("PSR162"))
+                else if (sModel.StartsWith("PSR162"))
                 {
                     m162ToolStripMenuItem.Visible = true;
                     setPsr162Gain(setparam.psr162Gain);
@@ -488,11 +488,11 @@ namespace PSR_STD_GUI2
                     serialComm.Req_command_nearmode = true;
                     isPllSelEnable = false;
                 }
-                else if (s.StartsWith("SMR-3x4-SWR"))
+                else if (sModel.StartsWith("SMR-3x4-SWR"))
                 {
                     isPllSelEnable = false;
                 }
-                else if (s.StartsWith("PSR24TR12"))
+                else if (sModel.StartsWith("PSR24TR12"))
                 {
                     setparam.modelType = 7;
                     bGT24ToolStripMenuItem.Visible = true;
@@ -534,7 +534,7 @@ namespace PSR_STD_GUI2
                     isPllSelEnable = false;
                     setparam.fskLogSeamlessEnable = true;
                 }
-                else if (s.StartsWith("PSR3004"))
+                else if (sModel.StartsWith("PSR3004"))
                 {
                     // Two-antenna IF data needs firmware newer than 3.0: 3.1 and up, or any major
                     // 4 and up.
@@ -555,7 +555,7 @@ namespace PSR_STD_GUI2
                         setparam.fskLogSeamlessEnable = true;
                     }
                 }
-                else if (s.StartsWith("PSR947") || s.StartsWith("SMR"))
+                else if (sModel.StartsWith("PSR947") || sModel.StartsWith("SMR"))
                 {
                     iFGainLtc6911ToolStripMenuItem1.Visible = true;
                     isIfDispEnable = true;
@@ -580,7 +580,7 @@ namespace PSR_STD_GUI2
                         sendIfGain6911();
                     }
                 }
-                else if (s.StartsWith("PSR905"))
+                else if (sModel.StartsWith("PSR905"))
                 {
                     iFGainLtc6911ToolStripMenuItem1.Visible = true;
                     isIfDispEnable = true;
@@ -607,7 +607,7 @@ namespace PSR_STD_GUI2
                         sendIfGain6911();
                     }
                 }
-                if (flag)
+                if (isNearModeModel)
                 {
                     nearToolStripMenuItem1.Visible = true;
                 }
@@ -844,7 +844,7 @@ namespace PSR_STD_GUI2
         {
             if (formPrefJudgeOut == null)
             {
-                formPrefJudgeOut = new PSR_STD_GUI2.FormPrefJudgeOut();
+                formPrefJudgeOut = new FormPrefJudgeOut();
                 formPrefJudgeOut.MdiParent = this;
                 formPrefJudgeOut.setSetParam = setparam;
                 formPrefJudgeOut.SetRadarProc = radarProc;
@@ -866,7 +866,7 @@ namespace PSR_STD_GUI2
         {
             if (formPpi == null)
             {
-                formPpi = new PSR_STD_GUI2.FormPpi();
+                formPpi = new FormPpi();
                 if (setparam.isFormPpiMdi)
                 {
                     formPpi.MdiParent = this;
@@ -879,11 +879,11 @@ namespace PSR_STD_GUI2
                 // main form's size, which brings a window placed off-screen back into view.
                 if ((ModifierKeys & Keys.Control) == Keys.Control)
                 {
-                    if (base.Width < setparam.formPpiX)
+                    if (Width < setparam.formPpiX)
                     {
                         setparam.formPpiX = 0;
                     }
-                    if (base.Height < setparam.formPpiY)
+                    if (Height < setparam.formPpiY)
                     {
                         setparam.formPpiY = 0;
                     }
@@ -928,11 +928,11 @@ namespace PSR_STD_GUI2
                 formFskAngle.setLabel(2);
                 if ((ModifierKeys & Keys.Control) == Keys.Control)
                 {
-                    if (base.Width < setparam.formFskAngleX)
+                    if (Width < setparam.formFskAngleX)
                     {
                         setparam.formFskAngleX = 0;
                     }
-                    if (base.Height < setparam.formFskAngleY)
+                    if (Height < setparam.formFskAngleY)
                     {
                         setparam.formFskAngleY = 0;
                     }
@@ -971,11 +971,11 @@ namespace PSR_STD_GUI2
                 formFskSpeed.FormParent = this;
                 if ((ModifierKeys & Keys.Control) == Keys.Control)
                 {
-                    if (base.Width < setparam.formFskSpeedX)
+                    if (Width < setparam.formFskSpeedX)
                     {
                         setparam.formFskSpeedX = 0;
                     }
-                    if (base.Height < setparam.formFskSpeedY)
+                    if (Height < setparam.formFskSpeedY)
                     {
                         setparam.formFskSpeedY = 0;
                     }
@@ -1012,11 +1012,11 @@ namespace PSR_STD_GUI2
                 formFskRange.setLabel(0);
                 if ((ModifierKeys & Keys.Control) == Keys.Control)
                 {
-                    if (base.Width < setparam.formFskRangeX)
+                    if (Width < setparam.formFskRangeX)
                     {
                         setparam.formFskRangeX = 0;
                     }
-                    if (base.Height < setparam.formFskRangeY)
+                    if (Height < setparam.formFskRangeY)
                     {
                         setparam.formFskRangeY = 0;
                     }
@@ -1053,11 +1053,11 @@ namespace PSR_STD_GUI2
                 formFskLevel.setLabel(1);
                 if ((ModifierKeys & Keys.Control) == Keys.Control)
                 {
-                    if (base.Width < setparam.formFskLevelX)
+                    if (Width < setparam.formFskLevelX)
                     {
                         setparam.formFskLevelX = 0;
                     }
-                    if (base.Height < setparam.formFskLevelY)
+                    if (Height < setparam.formFskLevelY)
                     {
                         setparam.formFskLevelY = 0;
                     }
@@ -1099,11 +1099,11 @@ namespace PSR_STD_GUI2
                 formCam.reqReopenForm += new FormCam.reqReopenFormHandler(FormCam_reqReopenForm);
                 if ((ModifierKeys & Keys.Control) == Keys.Control)
                 {
-                    if (base.Width < setparam.formCamX)
+                    if (Width < setparam.formCamX)
                     {
                         setparam.formCamX = 0;
                     }
-                    if (base.Height < setparam.formCamY)
+                    if (Height < setparam.formCamY)
                     {
                         setparam.formCamY = 0;
                     }
@@ -1151,7 +1151,7 @@ namespace PSR_STD_GUI2
         {
             if (formLevelMeter == null)
             {
-                formLevelMeter = new PSR_STD_GUI2.FormLevelMeter();
+                formLevelMeter = new FormLevelMeter();
                 if (setparam.isFormLevelMeterMdi)
                 {
                     formLevelMeter.MdiParent = this;
@@ -1162,11 +1162,11 @@ namespace PSR_STD_GUI2
                 formLevelMeter.reqReopenForm += new FormLevelMeter.reqReopenFormHandler(FormLevelMeter_reqReopenForm);
                 if ((ModifierKeys & Keys.Control) == Keys.Control)
                 {
-                    if (base.Width < setparam.formLevelMeterX)
+                    if (Width < setparam.formLevelMeterX)
                     {
                         setparam.formLevelMeterX = 0;
                     }
-                    if (base.Height < setparam.formLevelMeterY)
+                    if (Height < setparam.formLevelMeterY)
                     {
                         setparam.formLevelMeterY = 0;
                     }
@@ -1230,11 +1230,11 @@ namespace PSR_STD_GUI2
                 form3dHistFskRange.initHistData();
                 if ((ModifierKeys & Keys.Control) == Keys.Control)
                 {
-                    if (base.Width < setparam.form3dHistFskRangeX)
+                    if (Width < setparam.form3dHistFskRangeX)
                     {
                         setparam.form3dHistFskRangeX = 0;
                     }
-                    if (base.Height < setparam.form3dHistFskRangeY)
+                    if (Height < setparam.form3dHistFskRangeY)
                     {
                         setparam.form3dHistFskRangeY = 0;
                     }
@@ -1253,7 +1253,7 @@ namespace PSR_STD_GUI2
         {
             if (form3dHist == null)
             {
-                form3dHist = new PSR_STD_GUI2.Form3dHist();
+                form3dHist = new Form3dHist();
                 if (setparam.isForm3dHistMdi)
                 {
                     form3dHist.MdiParent = this;
@@ -1270,11 +1270,11 @@ namespace PSR_STD_GUI2
                 form3dHist.initHistData();
                 if ((ModifierKeys & Keys.Control) == Keys.Control)
                 {
-                    if (base.Width < setparam.form3dHistX)
+                    if (Width < setparam.form3dHistX)
                     {
                         setparam.form3dHistX = 0;
                     }
-                    if (base.Height < setparam.form3dHistY)
+                    if (Height < setparam.form3dHistY)
                     {
                         setparam.form3dHistY = 0;
                     }
