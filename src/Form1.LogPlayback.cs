@@ -33,12 +33,12 @@ namespace PSR_STD_GUI2
             if (!serialComm.Is_save_mode)
             {
                 string path = setparam.sSaveFolderName;
-                string yymmdd = dt.Year.ToString("0000") + dt.Month.ToString("00") + dt.Day.ToString("00") + "_" + dt.Hour.ToString("00") + dt.Minute.ToString("00") + dt.Second.ToString("00");
+                string timeStamp = dt.Year.ToString("0000") + dt.Month.ToString("00") + dt.Day.ToString("00") + "_" + dt.Hour.ToString("00") + dt.Minute.ToString("00") + dt.Second.ToString("00");
 
                 // Split logs get an eight-digit sequence suffix such as "_00000000". An unsplit
                 // log gets no suffix, so the base name is used as the whole file name.
                 serialComm.LogNameNum = 0;
-                path += Path.DirectorySeparatorChar + yymmdd;
+                path += Path.DirectorySeparatorChar + timeStamp;
                 string ssuf = "_" + serialComm.LogNameNum.ToString("00000000");
                 if(!setparam.isLogDivide)
                 {
@@ -53,33 +53,33 @@ namespace PSR_STD_GUI2
                     // timestamp, and the file inside carries the same name. For example, the
                     // folder info20240101_120000 would hold info20240101_120000.
                     path = setparam.sSaveFolderName;
-                    path += Path.DirectorySeparatorChar + "info" + yymmdd;
+                    path += Path.DirectorySeparatorChar + "info" + timeStamp;
                     if (!Directory.Exists(path))
                     {
                         Directory.CreateDirectory(path);
                     }
-                    path += Path.DirectorySeparatorChar + "info" + yymmdd;
+                    path += Path.DirectorySeparatorChar + "info" + timeStamp;
                 }
                 else if (setparam.isInfoLogModeFsk)
                 {
                     path = setparam.sSaveFolderName;
-                    path += Path.DirectorySeparatorChar + "infofsk" + yymmdd;
+                    path += Path.DirectorySeparatorChar + "infofsk" + timeStamp;
                     if (!Directory.Exists(path))
                     {
                         Directory.CreateDirectory(path);
                     }
-                    path += Path.DirectorySeparatorChar + "infofsk" + yymmdd;
+                    path += Path.DirectorySeparatorChar + "infofsk" + timeStamp;
                 }
                 // fskなら通常のFMCWのようなフォルダは作らない
                 else if (setparam.radarMode == 1)
                 {
                     path = setparam.sSaveFolderName;
-                    path += Path.DirectorySeparatorChar + "fsk" + yymmdd;
+                    path += Path.DirectorySeparatorChar + "fsk" + timeStamp;
                     if (!Directory.Exists(path))
                     {
                         Directory.CreateDirectory(path);
                     }
-                    path += Path.DirectorySeparatorChar + "fsk" + yymmdd;
+                    path += Path.DirectorySeparatorChar + "fsk" + timeStamp;
                 }
                 // FMCW
                 else
@@ -91,7 +91,7 @@ namespace PSR_STD_GUI2
                     {
                         Directory.CreateDirectory(path);
                     }
-                    path += Path.DirectorySeparatorChar + yymmdd;
+                    path += Path.DirectorySeparatorChar + timeStamp;
                     if (setparam.isAutoCsvEnable)
                     {
                         string autoCsvPath = path + Path.DirectorySeparatorChar + "logcsv";
@@ -99,10 +99,10 @@ namespace PSR_STD_GUI2
                         {
                             Directory.CreateDirectory(autoCsvPath);
                         }
-                        autoCsvPath += Path.DirectorySeparatorChar + "rd" + yymmdd + "_logcsv";
+                        autoCsvPath += Path.DirectorySeparatorChar + "rd" + timeStamp + "_logcsv";
                         // With auto-CSV on, the bin file gets an "rd" prefix inside the timestamp
                         // folder, beside the logcsv folder.
-                        path += Path.DirectorySeparatorChar + "rd" + yymmdd;
+                        path += Path.DirectorySeparatorChar + "rd" + timeStamp;
 
                         AutoCsv.SSaveFileNameBase = autoCsvPath + "_";
                         AutoCsv.autoCsvInit();
@@ -465,10 +465,9 @@ namespace PSR_STD_GUI2
                                 mkCsvSep.SetSetparam = setparam;
                                 mkCsvSep.SetRadarProc = radarProc;
                                 mkCsvSep.RangeInterval = setparam.rangeInterval;
-                                string oneFolderStr = "";
                                 // These CSV paths use dirName, which names the moved folder after a
                                 // successful move.
-                                mkCsvSep.BinFileName = dirName + oneFolderStr + Path.DirectorySeparatorChar + newbinName + "_00000000" + serialComm.SSaveFileNameSuffix;
+                                mkCsvSep.BinFileName = dirName + Path.DirectorySeparatorChar + newbinName + "_00000000" + serialComm.SSaveFileNameSuffix;
                                 mkCsvSep.SSaveFileNameBase = dirName + Path.DirectorySeparatorChar + newbinName;
                                 mkCsvSep.SSaveFileNameSuffix = serialComm.SSaveFileNameSuffix;
                                 // This pause gives the file time to settle after the renames
@@ -496,8 +495,7 @@ namespace PSR_STD_GUI2
                                 mkCsv.SetSetparam = setparam;
                                 mkCsv.SetRadarProc = radarProc;
                                 mkCsv.RangeInterval = setparam.rangeInterval;
-                                string oneFolderStr = "";
-                                mkCsv.BinFileName = dirName + oneFolderStr + Path.DirectorySeparatorChar + newbinName + serialComm.SSaveFileNameSuffix;
+                                mkCsv.BinFileName = dirName + Path.DirectorySeparatorChar + newbinName + serialComm.SSaveFileNameSuffix;
                                 System.Threading.Thread.Sleep(1000);
                                 if (setparam.radarMode == 0)
                                 {
@@ -862,13 +860,11 @@ namespace PSR_STD_GUI2
                     {
                         // The width is stored in kHz, so a value such as "2MHz" becomes 2000. A
                         // number with a decimal point makes int.Parse throw.
-                        int wid = int.Parse(fsk_tmpstr.Replace("kHz", ""));
-                        setparam.fsk_width = wid;
+                        setparam.fsk_width = int.Parse(fsk_tmpstr.Replace("kHz", ""));
                     }
                     else if (fsk_tmpstr.IndexOf("MHz") != -1)
                     {
-                        int wid = int.Parse(fsk_tmpstr.Replace("MHz", ""));
-                        setparam.fsk_width = wid * 1000;
+                        setparam.fsk_width = int.Parse(fsk_tmpstr.Replace("MHz", "")) * 1000;
                     }
                     serialComm.PbCount = 0;
                     serialComm.IsSetPbStartPos = true;
@@ -909,7 +905,6 @@ namespace PSR_STD_GUI2
                                     {
                                         // FMCW DUAL ANT
                                         serialComm.BinReadSize = 16397;
-                                        setparam.is2AntIfData = true;
                                         setparam.is2AntIfData = true;
                                     }
                                     else if ((info & 0xf00) == 0x400)
@@ -956,8 +951,7 @@ namespace PSR_STD_GUI2
                                 fs.Seek(112 + (long)Math.Max(0, maxcount - 2) * serialComm.BinReadSize, System.IO.SeekOrigin.Begin);
                                 Byte[] buf = new Byte[8];
                                 fs.Read(buf, 0, buf.Length);
-                                ulong fileLength = BitConverter.ToUInt64(buf, 0);
-                                fskEndTm = DateTime.FromBinary((long)fileLength);
+                                fskEndTm = DateTime.FromBinary((long)BitConverter.ToUInt64(buf, 0));
 
                                 setFskHistEndTm();
                             }
