@@ -77,7 +77,7 @@ namespace PSR_STD_GUI2
                     }
                     // A coef below 1 can give the same index twice. The loop counter has already
                     // passed it, so that line is not taken again and sampling stops early.
-                    srecdataUnit = (int)((double)countRec * coef);
+                    srecdataUnit = (int)(countRec * coef);
                 }
                 loopcnt++;
             }
@@ -92,7 +92,6 @@ namespace PSR_STD_GUI2
         public void makeFskList(int num, double coef)
         {
             sbFskList.Clear();
-            using (StreamReader srfs = new StreamReader(setparam.sPbFileName, System.Text.Encoding.Default))
             using (FileStream rfs = new FileStream(setparam.sPbFileName, FileMode.Open, FileAccess.Read))
             {
                 long len = rfs.Length;
@@ -107,8 +106,8 @@ namespace PSR_STD_GUI2
                     // Only 12 bytes are counted here; the 100-byte block is subtracted below, so
                     // len tracks the remaining bytes.
                     len = len - 12;
-                    int makerFlg = System.BitConverter.ToInt32(buff2, 0);
-                    if (makerFlg == 768)
+                    int markerFlg = System.BitConverter.ToInt32(buff2, 0);
+                    if (markerFlg == 768)
                     {
                         break;
                     }
@@ -147,7 +146,7 @@ namespace PSR_STD_GUI2
                         {
                             return;
                         }
-                        srecdataUnit = (int)((double)countRec * coef);
+                        srecdataUnit = (int)(countRec * coef);
                     }
                     loopcnt++;
                     len = len - 12 - ndbuff2.Length;
@@ -164,7 +163,6 @@ namespace PSR_STD_GUI2
         public void makeFskListFsk(int num, double coef)
         {
             sbFskList.Clear();
-            using (StreamReader srfs = new StreamReader(setparam.sPbFileName, System.Text.Encoding.Default))
             using (FileStream rfs = new FileStream(setparam.sPbFileName, FileMode.Open, FileAccess.Read))
             {
                 int len = (int)rfs.Length;
@@ -173,7 +171,7 @@ namespace PSR_STD_GUI2
                 int recCnt = 0;
                 do
                 {
-                    seekData = (int)((double)loopcnt * coef);
+                    seekData = (int)(loopcnt * coef);
                     seekData *= 66;
                     // Stops before a partial record at the end of the file.
                     if (seekData + 66 > len)
@@ -211,7 +209,7 @@ namespace PSR_STD_GUI2
             {
                 maxCount = maxCountWork;
                 // For example, n=1000 gives coefCount 5, so every fifth record is taken.
-                coefCount = (double)n / (double)maxCountWork;
+                coefCount = (double)n / maxCountWork;
             }
 
             // FMCW history is built only from binary logs; CSV input leaves fmcwHistlist
@@ -238,7 +236,7 @@ namespace PSR_STD_GUI2
             if (maxCount > maxCountWork)
             {
                 maxCount = maxCountWork;
-                coefCount = (double)n / (double)maxCountWork;
+                coefCount = (double)n / maxCountWork;
             }
 
             if (serialComm.IsFskCsv)
@@ -268,7 +266,7 @@ namespace PSR_STD_GUI2
                     {
                         len = maxCount;
 
-                        coef = (double)num / (double)maxCount;
+                        coef = (double)num / maxCount;
                     }
 
                     for (int recCnt = 0; recCnt < len; recCnt++)
@@ -287,8 +285,7 @@ namespace PSR_STD_GUI2
                             FskTarget[] work = new FskTarget[radarProc.PeakList.Count];
                             for (int i = 0; i < radarProc.PeakList.Count; i++)
                             {
-                                FskTarget f = new FskTarget();
-                                work[i] = f;
+                                work[i] = new FskTarget();
                                 if (radarProc.PeakList[i].lev > setparam.tbThresh)
                                 {
                                     work[i].isEmpty = false;
@@ -336,8 +333,7 @@ namespace PSR_STD_GUI2
                         for (int i = 0; i < setparam.targetNumFsk; i++)
                         {
 
-                            FskTarget f = new FskTarget();
-                            work[i] = f;
+                            work[i] = new FskTarget();
                             if (radarProc.getRadarProcFsk.PeakFskList.Count > i)
                             {
                                 if (radarProc.getRadarProcFsk.PeakFskList[i].lev > setparam.tbThresh)
@@ -378,8 +374,7 @@ namespace PSR_STD_GUI2
                         for (int i = 0; i < setparam.targetNumFsk; i++)
                         {
 
-                            FskTarget f = new FskTarget();
-                            work[i] = f;
+                            work[i] = new FskTarget();
                             if (radarProc.getRadarProcFsk.PeakFskList.Count > i)
                             {
                                 if (radarProc.getRadarProcFsk.PeakFskList[i].lev > setparam.tbThresh)
@@ -422,8 +417,6 @@ namespace PSR_STD_GUI2
         private void makeFskHistDataCsv(int num)
         {
             fskHistlist.Clear();
-            // pbCount is read here but not used again in this method.
-            int pbCount = serialComm.PbCount;
             try
             {
                 makeFskCsvList(num, coefCount);
@@ -434,8 +427,7 @@ namespace PSR_STD_GUI2
                     for (int i = 0; i < setparam.targetNumFsk; i++)
                     {
 
-                        FskTarget f = new FskTarget();
-                        work[i] = f;
+                        work[i] = new FskTarget();
                         if (radarProc.getRadarProcFsk.PeakFskList.Count > i)
                         {
                             if (radarProc.getRadarProcFsk.PeakFskList[i].lev > setparam.tbThresh)
