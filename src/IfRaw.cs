@@ -163,7 +163,7 @@ namespace PSR_STD_GUI2
         //**********************//
         private bool setDataNum()
         {
-            bCommand[0] = (byte)0xB0;
+            bCommand[0] = 0xB0;
             if (setparam.GuiFftDataSize == 32)
             {
                 bCommand[1] = 0;
@@ -238,11 +238,7 @@ namespace PSR_STD_GUI2
                 // frame search.
                 FileStream fs = new System.IO.FileStream(sSaveFileName, System.IO.FileMode.Append, System.IO.FileAccess.Write);
 
-                byte[] wdata;
-                wdata = new byte[data.Length];
-                System.Array.Copy(data, 0, wdata, 0, data.Length);
-
-                fs.Write(wdata, 0, wdata.Length);
+                fs.Write(data, 0, data.Length);
                 fs.Close();
             }
 
@@ -276,8 +272,6 @@ namespace PSR_STD_GUI2
 
             //** データ解析 **//
             int nDataTime = (datanum - 4) / 4;
-            double[] fdata_ch0 = new double[nDataTime];
-            double[] fdata_ch1 = new double[nDataTime];
             byte[] bdata_ch = new byte[2];
 
             for (int j = 0; j < nDataTime; j++)
@@ -287,13 +281,11 @@ namespace PSR_STD_GUI2
                 // first full frame found in this read is decoded.
                 bdata_ch[1] = dataadd[i + 2 + j * 2];
                 bdata_ch[0] = dataadd[i + 2 + j * 2 + 1];
-                fdata_ch0[j] = BitConverter.ToInt16(bdata_ch, 0);
-                radarProc.DatadIF1I[j] = fdata_ch0[j];
+                radarProc.DatadIF1I[j] = BitConverter.ToInt16(bdata_ch, 0);
 
                 bdata_ch[1] = dataadd[i + 2 + nDataTime * 2 + j * 2];
                 bdata_ch[0] = dataadd[i + 2 + nDataTime * 2 + j * 2 + 1];
-                fdata_ch1[j] = BitConverter.ToInt16(bdata_ch, 0);
-                radarProc.DatadIF1Q[j] = fdata_ch1[j];
+                radarProc.DatadIF1Q[j] = BitConverter.ToInt16(bdata_ch, 0);
             }
 
             // Raised on the timer thread, not the UI thread; handlers that touch controls must
@@ -316,8 +308,7 @@ namespace PSR_STD_GUI2
 
         public void writeBinFileInit()
         {
-            // The timestamp is computed but never written; this only creates the file if missing.
-            byte[] TimeCodeByteArray = BitConverter.GetBytes(DateTime.Now.ToBinary());
+            // Only creates the file if missing.
             FileStream fs = new System.IO.FileStream(SSaveFileName, System.IO.FileMode.Append, System.IO.FileAccess.Write);
             fs.Close();
             return;
@@ -377,9 +368,9 @@ namespace PSR_STD_GUI2
             byte[] buf = new byte[len];
             serialComm.GetSerialPort.Read(buf, 0, len);
 
-            string str2 = Encoding.UTF8.GetString(buf);
+            string sVersion = Encoding.UTF8.GetString(buf);
 
-            string[] stArray = str2.Split(',');
+            string[] stArray = sVersion.Split(',');
 
             setVerDisp(true, stArray);
 
@@ -410,72 +401,72 @@ namespace PSR_STD_GUI2
             }
 
             //** FFT出力停止 **//
-            byte[] bties = { 0x7E };
+            byte[] bCommand = { 0x7E };
             // The reply to this stop command is not checked.
-            writeCommand(bties);
+            writeCommand(bCommand);
 
             //** FFT設定 ** //
-            byte bbb = 0;
+            byte bFftSel = 0;
             //** GUIデータサイズが512の場合ｰ-行数は1種類のみ
             if (setparam.isGuiFft)
             {
                 if (setparam.GuiFftDataSize == 512)
                 {
-                    bbb = 0x55;
+                    bFftSel = 0x55;
                 }
                 else
                 {
-                    bbb = 0x44;
+                    bFftSel = 0x44;
                 }
             }
             else
             {
                 if (setparam.radarFftDataSize == 0)
                 {
-                    bbb = 0x10;
+                    bFftSel = 0x10;
                 }
                 else if (setparam.radarFftDataSize == 1)
                 {
-                    bbb = 0x20;
+                    bFftSel = 0x20;
                 }
                 else if (setparam.radarFftDataSize == 2)
                 {
-                    bbb = 0x30;
+                    bFftSel = 0x30;
                 }
                 else if (setparam.radarFftDataSize == 3)
                 {
-                    bbb = 0x40;
+                    bFftSel = 0x40;
                 }
                 else
                 {
-                    bbb = 0x50;
+                    bFftSel = 0x50;
                 }
 
                 // The high nibble encodes the data size (0x10-0x50) and the low nibble the FFT
                 // size (1-5). Example: indices 2 and 1 give 0x32.
                 if (setparam.radarFftFftSize == 0)
                 {
-                    bbb |= 0x01;
+                    bFftSel |= 0x01;
                 }
                 else if (setparam.radarFftFftSize == 1)
                 {
-                    bbb |= 0x02;
+                    bFftSel |= 0x02;
                 }
                 else if (setparam.radarFftFftSize == 2)
                 {
-                    bbb |= 0x03;
+                    bFftSel |= 0x03;
                 }
                 else if (setparam.radarFftFftSize == 3)
                 {
-                    bbb |= 0x04;
+                    bFftSel |= 0x04;
                 }
                 else
                 {
-                    bbb |= 0x05;
+                    bFftSel |= 0x05;
                 }
             }
-            bties[0] = bbb;
-            return writeCommand(bties);
+            bCommand[0] = bFftSel;
+            return writeCommand(bCommand);
         }
 
         //**********************//
@@ -488,53 +479,53 @@ namespace PSR_STD_GUI2
             if (setparam.isAddAverage)//加算回数変更・・・加算〇
             {
                 //** 加算回数返信要求 **//
-                byte[] bties = { 0x67 };
-                writeCommand(bties);
+                byte[] bCommand = { 0x67 };
+                writeCommand(bCommand);
                 // Gives the device time to answer; writeCommand already waited 200 ms.
                 Thread.Sleep(50);
 
-                byte bbb = 0;
+                byte bAveSel = 0;
                 // radarAveNum indexes the supplied list, and the list items must be boxed ints or
                 // the cast throws.
-                int nb = (int)radarAveNumList[setparam.radarAveNum];
-                if (nb == 2)
+                int aveNum = (int)radarAveNumList[setparam.radarAveNum];
+                if (aveNum == 2)
                 {
-                    bbb = 0x10;
+                    bAveSel = 0x10;
                 }
-                else if (nb == 4)
+                else if (aveNum == 4)
                 {
-                    bbb = 0x20;
+                    bAveSel = 0x20;
                 }
-                else if (nb == 8)
+                else if (aveNum == 8)
                 {
-                    bbb = 0x30;
+                    bAveSel = 0x30;
                 }
-                else if (nb == 16)
+                else if (aveNum == 16)
                 {
-                    bbb = 0x40;
+                    bAveSel = 0x40;
                 }
-                else if (nb == 32)
+                else if (aveNum == 32)
                 {
-                    bbb = 0x50;
+                    bAveSel = 0x50;
                 }
-                else if (nb == 64)
+                else if (aveNum == 64)
                 {
-                    bbb = 0x60;
+                    bAveSel = 0x60;
                 }
-                else if (nb == 128)
+                else if (aveNum == 128)
                 {
-                    bbb = 0x70;
+                    bAveSel = 0x70;
                 }
-                else if (nb == 256)
+                else if (aveNum == 256)
                 {
-                    bbb = 0x80;
+                    bAveSel = 0x80;
                 }
                 else
                 {
-                    bbb = 0x00;
+                    bAveSel = 0x00;
                 }
-                bties[0] = bbb;
-                bState = writeCommand(bties);
+                bCommand[0] = bAveSel;
+                bState = writeCommand(bCommand);
             }
             return bState;
         }
