@@ -155,9 +155,9 @@ namespace PSR_STD_GUI2
             //1Byte is_lside 2Byte is_hside 3Byte 4Byte(InitialIfGain)
             data = new byte[4];
             if (setparam.isLSide == true)
-                data[0] = (byte)1;
+                data[0] = 1;
             if (setparam.isHSide == true)
-                data[1] = (byte)1;
+                data[1] = 1;
             data[3] = (byte)setparam.initialIfGainSel;
             serialComm.radarCommand_corr1(data);
             //(int) tbGain
@@ -167,9 +167,9 @@ namespace PSR_STD_GUI2
             data = new byte[4];
             data[0] = (byte)setparam.sortSel;
             if (setparam.isFskSpeedLimitPlus == true)
-                data[1] = (byte)1;
+                data[1] = 1;
             if (setparam.isFskSpeedLimitMinus == true)
-                data[2] = (byte)1;
+                data[2] = 1;
             serialComm.radarCommand_corr1(data);
             //fskSpeedLimitPlusVal
             data = BitConverter.GetBytes((float)setparam.fskSpeedLimitPlusVal);
@@ -217,12 +217,9 @@ namespace PSR_STD_GUI2
             // waitAck requires at least reslen bytes.
             serialComm.GetSerialPort.Read(data, 0, reslen);
 
-            float flt = BitConverter.ToSingle(data, 0); //lsideval
-            setparam.lsideval = flt;
-            flt = BitConverter.ToSingle(data, 4);   //hsideval
-            setparam.hsideval = flt;
-            int iti = BitConverter.ToInt32(data, 8);    //tbThresh
-            setparam.tbThresh = iti;
+            setparam.lsideval = BitConverter.ToSingle(data, 0); //lsideval
+            setparam.hsideval = BitConverter.ToSingle(data, 4);   //hsideval
+            setparam.tbThresh = BitConverter.ToInt32(data, 8);    //tbThresh
 
             // Any nonzero byte counts as true.
             if (data[12] == 0)    //isLSide
@@ -237,8 +234,7 @@ namespace PSR_STD_GUI2
             // Byte 14 is skipped, matching the unused third byte of the written flag frame.
             setparam.initialIfGainSel = data[15];
 
-            iti = BitConverter.ToInt32(data, 16);
-            setparam.tbGain = iti;  //tbGain
+            setparam.tbGain = BitConverter.ToInt32(data, 16);  //tbGain
             setparam.sortSel = data[20];    //sortSel
 
             if (data[21] == 0)    //isFskSpeedLimitPlus
@@ -251,10 +247,8 @@ namespace PSR_STD_GUI2
             else
                 setparam.isFskSpeedLimitMinus = true;
 
-            flt = BitConverter.ToSingle(data, 24);   //fskSpeedLimitPlusVal
-            setparam.fskSpeedLimitPlusVal = flt;
-            flt = BitConverter.ToSingle(data, 28);   //fskSpeedLimitMinusVal
-            setparam.fskSpeedLimitMinusVal = flt;
+            setparam.fskSpeedLimitPlusVal = BitConverter.ToSingle(data, 24);   //fskSpeedLimitPlusVal
+            setparam.fskSpeedLimitMinusVal = BitConverter.ToSingle(data, 28);   //fskSpeedLimitMinusVal
             
             // Marshals the refresh onto the UI thread, since setItem touches controls.
             setItemFlash();
@@ -283,9 +277,9 @@ namespace PSR_STD_GUI2
             //1Byte is_lside 2Byte is_hside 3Byte 4Byte(InitialIfGain)
             data = new byte[4];
             if (setparam.isLSide == true)
-                data[0] = (byte)1;
+                data[0] = 1;
             if (setparam.isHSide == true)
-                data[1] = (byte)1;
+                data[1] = 1;
             data[3] = (byte)setparam.initialIfGainSel;
             serialComm.radarCommand_corr1(data);
             //(int) tbGain
@@ -367,12 +361,9 @@ namespace PSR_STD_GUI2
             byte[] data = new byte[reslen];
             serialComm.GetSerialPort.Read(data, 0, reslen);
 
-            float flt = BitConverter.ToSingle(data, 0); //lsideval
-            setparam.lsideval = flt;
-            flt = BitConverter.ToSingle(data, 4);   //hsideval
-            setparam.hsideval = flt;
-            int iti = BitConverter.ToInt32(data, 8);    //tbThresh
-            setparam.tbThresh = iti;
+            setparam.lsideval = BitConverter.ToSingle(data, 0); //lsideval
+            setparam.hsideval = BitConverter.ToSingle(data, 4);   //hsideval
+            setparam.tbThresh = BitConverter.ToInt32(data, 8);    //tbThresh
 
             if (data[12] == 0)    //isLSide
                 setparam.isLSide = false;
@@ -385,8 +376,7 @@ namespace PSR_STD_GUI2
 
             setparam.initialIfGainSel = data[15];
 
-            iti = BitConverter.ToInt32(data, 16);
-            setparam.tbGain = iti;  //tbGain
+            setparam.tbGain = BitConverter.ToInt32(data, 16);  //tbGain
             setparam.sortSel = data[20];    //sortSel
 
             setItemFlash();
@@ -437,10 +427,10 @@ namespace PSR_STD_GUI2
         private void trackBarGain_Scroll(object sender, EventArgs e)
         {
             TrackBar tb = (TrackBar)sender;
-            double iGain = tb.Value;
-            trackBarGain.Value = (int)iGain;
+            int iGain = tb.Value;
+            trackBarGain.Value = iGain;
             labelGain.Text = "x" + (iGain / 10.0).ToString("0.0");
-            setparam.tbGain = (int)iGain;
+            setparam.tbGain = iGain;
         }
 
         private void trackBarThresh_Scroll(object sender, EventArgs e)

@@ -54,7 +54,7 @@ namespace PSR_STD_GUI2
                     {
                         ave += aveDataList[j][i];
                     }
-                    ave = ave / (double)aven;
+                    ave = ave / aven;
                     resAveData[i] = ave;
                 }
             }
@@ -70,9 +70,8 @@ namespace PSR_STD_GUI2
                 Array.Copy(spec, tmp, tmp.Length);
                 aveDataList.Add(tmp);
             }
-            double[] work = new double[spec.Length];
-            Array.Copy(spec, work, work.Length);
-            resAveData = work;
+            resAveData = new double[spec.Length];
+            Array.Copy(spec, resAveData, resAveData.Length);
         }
 
     }

@@ -51,7 +51,7 @@ namespace PSR_STD_GUI2
             uint hd;
             uint num;
             // The flag asks for the device count, which is written to num.
-            uint ret = FT_ListDevices(&num, null, 0x80000000);
+            FT_ListDevices(&num, null, 0x80000000);
             for (int i = 0; i < num; i++)
             {
                 uint errs = FT_Open((short)i, &hd);
@@ -81,10 +81,9 @@ namespace PSR_STD_GUI2
         public unsafe void portOut(byte data)
         {
             byte[] abdata = new byte[1];
-            uint hd = ftHandlebuf;
             abdata[0] = data;
             uint BytesWriten;
-            FT_Write(hd, abdata, 1, &BytesWriten);
+            FT_Write(ftHandlebuf, abdata, 1, &BytesWriten);
         }
 
 

@@ -3,8 +3,6 @@ using System.Windows.Forms;
 
 namespace PSR_STD_GUI2
 {
-    using System;
-
     static class Program
     {
         /// <summary>
